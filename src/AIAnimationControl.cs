@@ -84,7 +84,7 @@ public class AIAnimationControl : MonoBehaviour {
 	}
 
 
-	void HearBark(){
+	public void HearBark(){
 		StartCoroutine (HearBarkAction ());
 	}
 

@@ -43,7 +43,7 @@ public class BarkButton : MonoBehaviour {
 	
 	void BarkToEnemy(){
 		for(int i=0;i<enemys.Length;i++){
-			enemys[i].GetComponent<AIController>().HearBark();
+			enemys[i].GetComponent<AIAnimationControl>().HearBark();
 		}
 	}
 	

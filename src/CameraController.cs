@@ -1,5 +1,14 @@
 using UnityEngine;
 
+public enum GameState
+{
+	Menu,
+	Playing,
+	Pause,
+	GameOver,
+	Clear,
+}
+
 /// <summary>
 /// Follows the player while playing; in Menu or Pause it drifts back to the saved overview
 /// position.

@@ -1,6 +1,13 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+public enum StatusStage
+{
+	Lock = 0,
+	Play = 1,
+	Clear = 2,
+}
+
 /// <summary>
 /// Static cache over PlayerPrefs; SetInt changes only memory until SaveInt or SaveIntAll writes it.
 /// </summary>

@@ -1,5 +1,11 @@
 using UnityEngine;
 
+public enum ItemName
+{
+	Electic,
+	Mole,
+}
+
 /// <summary>
 /// Pickup that applies its effect once, then shrinks, rises and is destroyed after 1 s.
 /// </summary>

@@ -1,6 +1,12 @@
 using UnityEngine;
 using System.Collections;
 
+public enum TYPEADSFull
+{
+	Interstitial,
+	Video,
+}
+
 public class LunarAdmob : Prime31.MonoBehaviourGUI
 {
     private static int couldads = 1;

@@ -1,5 +1,17 @@
 using UnityEngine;
 
+public enum SideScreen
+{
+	Left,
+	LeftUp,
+	LeftDown,
+	Right,
+	RightUp,
+	RightDown,
+	Up,
+	Down,
+}
+
 public class MenuSideScreen : MonoBehaviour {
 
 	public Camera cam;

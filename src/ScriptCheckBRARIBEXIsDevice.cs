@@ -13,7 +13,7 @@ public class ScriptCheckBRARIBEXIsDevice : MonoBehaviour {
 	{
 		if(Application.platform == RuntimePlatform.Android)
 		{
-			if(SystemInfo.deviceModel.Substring(0, 3) == "BRARIBEX")
+			if(SystemInfo.deviceModel.StartsWith("BRARIBEX"))
 			{
 				isBRARIBEX = true;
 			}

@@ -1,0 +1,13 @@
+// The example's scenes: SelectStage,CutScene.
+using UnityEngine;
+
+public static partial class Scenes
+{
+	static void SelectStage()
+	{
+	}
+
+	static void CutScene()
+	{
+	}
+}

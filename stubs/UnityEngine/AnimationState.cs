@@ -1,0 +1,51 @@
+// Stand-in for Unity's engine: the playback state of one named clip on an Animation.
+namespace UnityEngine
+{
+	public sealed class AnimationState
+	{
+		public float time;
+		public float speed = 1;
+		public int layer;
+		public float weight = 1;
+		public WrapMode wrapMode;
+		internal bool playing;
+		// Set by Play: the first step also fires events lying on the start time.
+		internal bool fresh;
+		readonly string stateName;
+		readonly AnimationClip stateClip;
+
+		internal AnimationState(AnimationClip clip, string name)
+		{
+			stateClip = clip;
+			stateName = name;
+			wrapMode = clip.wrapMode;
+		}
+
+		public string name {
+			get { return stateName; }
+		}
+
+		public AnimationClip clip {
+			get { return stateClip; }
+		}
+
+		public float length {
+			get { return stateClip.length; }
+		}
+
+		public float normalizedTime {
+			get { return length > 0 ? time / length : 0; }
+			set { time = value * length; }
+		}
+
+		public bool enabled {
+			get { return playing; }
+			set {
+				if (value && !playing) {
+					fresh = true;
+				}
+				playing = value;
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for Unity's engine: a level load started with LoadLevelAsync; it ends with the frame.
+namespace UnityEngine
+{
+	public class AsyncOperation : YieldInstruction
+	{
+		public bool isDone {
+			get { return Engine.pendingLoad < 0; }
+		}
+	}
+}

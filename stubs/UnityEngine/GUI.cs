@@ -1,0 +1,38 @@
+// Stand-in for Unity's engine: the immediate-mode GUI drawn in OnGUI (y runs down from the top of the screen).
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class GUI
+	{
+		static HashSet<string> drawn = new HashSet<string>();
+		static HashSet<string> drawing = new HashSet<string>();
+
+		/// <summary>Prints the box's text in the frame it appears.</summary>
+		public static void Box(Rect position, string text)
+		{
+			if (drawing.Add(text) && !drawn.Contains(text)) {
+				Engine.Print("gui: " + text);
+			}
+		}
+
+		/// <summary>True when the mouse is released over the button this frame.</summary>
+		public static bool Button(Rect position, string text)
+		{
+			Vector3 mouse = Input.mousePosition;
+			return Input.GetMouseButtonUp(0) && position.Contains(new Vector2(mouse.x, Screen.height - mouse.y));
+		}
+
+		internal static void BeginFrame()
+		{
+			drawing.Clear();
+		}
+
+		internal static void EndFrame()
+		{
+			HashSet<string> last = drawn;
+			drawn = drawing;
+			drawing = last;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for Unity's engine: editor-only scene drawing; draws nothing.
+namespace UnityEngine
+{
+	public static class Gizmos
+	{
+		public static Color color = Color.white;
+
+		public static void DrawSphere(Vector3 center, float radius)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+// Stand-in for Unity's engine: the platforms the game asks about.
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		IPhonePlayer,
+		Android
+	}
+}

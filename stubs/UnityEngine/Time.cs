@@ -1,0 +1,40 @@
+// Stand-in for Unity's engine: game time, scaled by timeScale, advanced by the engine's frames.
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float timeScale = 1;
+		public static float time;
+		public static float unscaledDeltaTime;
+		public static float realtimeSinceStartup;
+		public static int frameCount;
+		public static float fixedDeltaTime = 0.02f;
+		internal static float levelStart;
+		internal static bool inFixedStep;
+		static float frameDelta;
+
+		public static float deltaTime {
+			get { return inFixedStep ? fixedDeltaTime : frameDelta; }
+		}
+
+		public static float timeSinceLevelLoad {
+			get { return time - levelStart; }
+		}
+
+		internal static void Reset()
+		{
+			timeScale = 1;
+			time = unscaledDeltaTime = realtimeSinceStartup = frameDelta = levelStart = 0;
+			frameCount = 0;
+		}
+
+		internal static void BeginFrame(float realSeconds)
+		{
+			frameCount++;
+			unscaledDeltaTime = realSeconds;
+			realtimeSinceStartup += realSeconds;
+			frameDelta = realSeconds * timeScale;
+			time += frameDelta;
+		}
+	}
+}

@@ -1,0 +1,51 @@
+// Test helper: a fresh game process (engine and the game's static state) driven through the example's host.
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play
+{
+	public readonly List<string> Lines = new List<string>();
+	public readonly Host Host;
+
+	public Play(string scene = null)
+	{
+		GameData.intData.Clear();
+		GameData.floatData.Clear();
+		GameData.stringData.Clear();
+		GameData.mute = 0;
+		GameData.bgm = 0;
+		GameData.sfx = 0;
+		Host = new Host(Lines.Add);
+		if (scene != null) {
+			Host.Start(scene);
+		}
+	}
+
+	/// <summary>Runs the commands and returns what they printed.</summary>
+	public string Run(params string[] commands)
+	{
+		int from = Lines.Count;
+		foreach (string command in commands) {
+			Host.Run(command);
+		}
+		return string.Join("\n", Lines.Skip(from));
+	}
+
+	public bool Saw(string text)
+	{
+		return Lines.Any(l => l.Contains(text));
+	}
+
+	public static GameObject Find(string name)
+	{
+		return GameObject.Find(name);
+	}
+
+	public static T Get<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+}
