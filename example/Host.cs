@@ -140,12 +140,8 @@ public class Host
 	{
 		GUITexture gui = go.guiTexture;
 		if (gui != null) {
-			Vector3 p = go.transform.position;
-			Vector3 s = go.transform.localScale;
-			Rect inset = gui.pixelInset;
-			float w = inset.width + s.x * Screen.width;
-			float h = inset.height + s.y * Screen.height;
-			Vector3 centre = new Vector3(p.x * Screen.width + inset.x + w / 2, p.y * Screen.height + inset.y + h / 2, 0);
+			Rect r = gui.GetScreenRect();
+			Vector3 centre = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 			return OnScreen(centre) ? centre : (Vector3?)null;
 		}
 		Collider collider = go.collider;

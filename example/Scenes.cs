@@ -21,3 +21,89 @@ public static partial class Scenes
 		Engine.RegisterScene("tk2dDemo", Tk2dDemo);
 	}
 }
+
+public static partial class Scenes
+{
+	static readonly Shader Blank = Shader.Find("Diffuse");
+
+	/// <summary>A new object at a local position under parent (or at the root).</summary>
+	static GameObject Obj(string name, GameObject parent, float x, float y, float z)
+	{
+		GameObject go = new GameObject(name);
+		if (parent != null) {
+			go.transform.parent = parent.transform;
+		}
+		go.transform.localPosition = new Vector3(x, y, z);
+		return go;
+	}
+
+	/// <summary>Blank placeholder art: a renderer with a plain material.</summary>
+	static Renderer Art(GameObject go)
+	{
+		Renderer r = go.AddComponent<MeshRenderer>();
+		r.sharedMaterial = new Material(Blank);
+		return r;
+	}
+
+	static BoxCollider Box(GameObject go, float x, float y, float z, bool trigger)
+	{
+		BoxCollider box = go.AddComponent<BoxCollider>();
+		box.size = new Vector3(x, y, z);
+		box.isTrigger = trigger;
+		return box;
+	}
+
+	/// <summary>A GUITexture placed by pixel inset at a viewport point, as the game's HUDs are.</summary>
+	static GUITexture Gui(string name, GameObject parent, float x, float y, Rect inset)
+	{
+		GameObject go = Obj(name, parent, x, y, 0);
+		go.transform.localScale = Vector3.zero;
+		GUITexture gui = go.AddComponent<GUITexture>();
+		gui.pixelInset = inset;
+		return gui;
+	}
+
+	/// <summary>A clip with events given as time, function name pairs (a third value in a pair's place is its string argument).</summary>
+	static AnimationClip Clip(string name, float length, params object[] events)
+	{
+		AnimationClip clip = new AnimationClip(name, length);
+		for (int i = 0; i + 1 < events.Length; i += 2) {
+			AnimationEvent e = new AnimationEvent { time = System.Convert.ToSingle(events[i]), functionName = (string)events[i + 1] };
+			if (i + 2 < events.Length && !(events[i + 2] is float || events[i + 2] is int || events[i + 2] is double)) {
+				e.stringParameter = (string)events[i + 2];
+				i++;
+			}
+			clip.AddEvent(e);
+		}
+		return clip;
+	}
+
+	/// <summary>An Animation holding the clips; the first is the default clip.</summary>
+	static Animation Clips(GameObject go, bool playAutomatically, params AnimationClip[] clips)
+	{
+		Animation anim = go.AddComponent<Animation>();
+		anim.playAutomatically = playAutomatically;
+		foreach (AnimationClip clip in clips) {
+			anim.AddClip(clip, clip.name);
+		}
+		anim.clip = clips.Length > 0 ? clips[0] : null;
+		return anim;
+	}
+
+	/// <summary>A named iTweenEvent with its values.</summary>
+	static iTweenEvent Tween(GameObject go, string name, iTweenEvent.TweenType type, params object[] values)
+	{
+		iTweenEvent e = go.AddComponent<iTweenEvent>();
+		e.tweenName = name;
+		e.type = type;
+		e.Values = iTween.Hash(values);
+		return e;
+	}
+
+	/// <summary>Keeps a built object out of the scene until the scripts instantiate it.</summary>
+	static GameObject Prefab(GameObject go)
+	{
+		Engine.Prefab(go);
+		return go;
+	}
+}
