@@ -16,8 +16,8 @@ public static class Program
 				scene = args[i];
 			}
 		}
-		PlayerPrefs.Load(prefs);
 		Host host = new Host(Console.WriteLine);
+		PlayerPrefs.Load(prefs);
 		host.Start(scene);
 		string line;
 		while (!host.Ended && (line = Console.ReadLine()) != null) {
