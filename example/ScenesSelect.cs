@@ -65,12 +65,13 @@ public static partial class Scenes
 		cam.AddComponent<AudioSource>();
 		cam.AddComponent<SoundCutscene>();
 		Fsm fsm = cam.AddComponent<PlayMakerFSM>().Fsm;
-		fsm.AddEvent("ToC2_1", "C2_1", null);
+		fsm.AddEvent("ToC2_1", "C2_1", () => cam.transform.position = new Vector3(20, 0, -10));
 		fsm.AddEvent("toGamePlay", "GamePlay", () => Application.LoadLevel("c001"));
-		GameObject first = Obj("01", null, 0, 0, 0);
-		Art(first);
-		Box(first, 10, 6, 0.1f, false);
-		Art(Obj("02", null, 0, 0, 0));
+		for (int i = 0; i < 2; i++) {
+			GameObject cut = Obj("0" + (i + 1), null, i * 20, 0, 0);
+			Art(cut);
+			Box(cut, 10, 6, 0.1f, false);
+		}
 		GameObject fader = Obj("Fader", cam, 0, 0, 1);
 		fader.transform.localScale = Vector3.zero;
 		Art(fader);

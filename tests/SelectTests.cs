@@ -94,6 +94,7 @@ public class SelectTests
 		Assert.False(Play.Find("02").renderer.enabled);
 		play.Run("wait 4.5");
 		Assert.Equal("C2_1", fsm.Fsm.ActiveStateName);
+		Assert.Equal(20, fsm.transform.position.x);
 		Assert.False(Play.Find("01").renderer.enabled);
 		Assert.True(Play.Find("02").renderer.enabled);
 		Assert.Contains("scene: c001", play.Run("wait 5"));
