@@ -75,7 +75,7 @@ public static partial class Scenes
 		GameObject fader = Obj("Fader", cam, 0, 0, 1);
 		fader.transform.localScale = Vector3.zero;
 		Art(fader);
-		// each cut lasts 4 s, then fades out over 1 s
+		// cut 01 fades out at 3 s, cut 02 at 8 s (1 s each)
 		Clips(fader, true, Clip("Cut", 9, 3, "FadeOut", 8, "FadeOut"));
 		Tween(fader, "Out", iTweenEvent.TweenType.ScaleTo, "scale", new Vector3(20, 20, 1), "time", 1, "oncomplete", "OutComplete");
 		Tween(fader, "In", iTweenEvent.TweenType.ScaleTo, "scale", Vector3.zero, "time", 1);
