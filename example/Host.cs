@@ -29,6 +29,7 @@ public class Host
 			Application.LoadLevel(scene);
 		}
 		Step();
+		Step();
 	}
 
 	public void Step()
@@ -83,13 +84,7 @@ public class Host
 			Start(rest);
 			break;
 		case "send":
-			GameObject target = GameObject.Find(words[1]);
-			if (target == null) {
-				Engine.Print("no active object " + words[1]);
-			} else {
-				target.SendMessage(words[2], words.Length > 3 ? words[3] : null);
-				Step();
-			}
+			Send(words);
 			break;
 		case "show":
 			Show(rest);
@@ -108,6 +103,21 @@ public class Host
 			break;
 		}
 		return !Ended;
+	}
+
+	/// <summary>send NAME METHOD [ARG]: the longest run of words that names an active object is NAME.</summary>
+	void Send(string[] words)
+	{
+		for (int k = words.Length - 2; k >= 1; k--) {
+			GameObject target = GameObject.Find(string.Join(" ", words, 1, k));
+			if (target != null) {
+				string arg = k + 2 < words.Length ? string.Join(" ", words, k + 2, words.Length - k - 2) : null;
+				target.SendMessage(words[k + 1], arg);
+				Step();
+				return;
+			}
+		}
+		Engine.Print("no active object " + (words.Length > 1 ? words[1] : ""));
 	}
 
 	static float Number(string text)
