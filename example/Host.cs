@@ -197,6 +197,10 @@ public class Host
 					fields.Add(p.Name + "=" + Describe(p.GetValue(c)));
 				}
 			}
+			Renderer r = c as Renderer;
+			if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTexture != null) {
+				fields.Add("texture=" + r.sharedMaterial.mainTexture.name);
+			}
 			Engine.Print("  " + c.GetType().Name + (fields.Count > 0 ? ": " + string.Join(", ", fields) : ""));
 		}
 	}
