@@ -58,12 +58,12 @@ namespace UnityEngine
 		{
 		}
 
-		/// <summary>Copies the source's fields into this copy; map turns references into the copied hierarchy.</summary>
+		/// <summary>Copies the source's serialized fields (a script's public ones) into this copy; map turns references into the copied hierarchy.</summary>
 		internal virtual void CopyFrom(Component source, Func<object, object> map)
 		{
 			for (Type t = source.GetType(); t != typeof(Component) && t != null; t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || f.IsInitOnly) {
+					if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && t.Assembly != typeof(Component).Assembly)) {
 						continue;
 					}
 					f.SetValue(this, map(f.GetValue(source)));
