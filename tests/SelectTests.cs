@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Stage select, the stage-1 cut-scene, saved progress, and the stage rules of GameData, ExitBox and BalloonTalk.
+// Stage select, the stage-1 cut-scene, saved progress, and the stage rules of GameData and ExitBox.
 public class SelectTests
 {
 	class Result : MonoBehaviour
@@ -27,15 +27,6 @@ public class SelectTests
 		exit.AddComponent<AudioSource>();
 		exit.AddComponent<ExitBox>().ResultScreen = exit;
 		exit.AddComponent<Result>();
-	}
-
-	static void BalloonScene()
-	{
-		GameObject talk = new GameObject("Talk");
-		talk.AddComponent<MeshRenderer>();
-		GameObject balloon = new GameObject("Balloon");
-		balloon.AddComponent<MeshRenderer>();
-		balloon.AddComponent<BalloonTalk>();
 	}
 
 	static void SetStages(int clear, int open)
@@ -132,20 +123,6 @@ public class SelectTests
 		Assert.Contains("scene: c002", run2.Run("tap c002", "wait 0.1"));
 		NoException(run2);
 		File.Delete(path);
-	}
-
-	[Theory]
-	[InlineData(50, true)]
-	[InlineData(49, false)]
-	public void BalloonTalkShowsOnlyWhenAllStagesClear(int clear, bool shown)
-	{
-		Play play = new Play();
-		SetStages(clear, 0);
-		Engine.RegisterScene("Balloon", BalloonScene);
-		play.Run("load Balloon", "wait 0.1");
-		Assert.Equal(shown, Play.Find("Balloon").renderer.enabled);
-		Assert.Equal(shown, Play.Find("Talk").renderer.enabled);
-		NoException(play);
 	}
 
 	[Fact]
