@@ -90,7 +90,7 @@ public class SelectTests
 		Assert.True(Play.Find("02").renderer.enabled);
 		Assert.Contains("scene: c001", play.Run("wait 5"));
 
-		play.Run("load CutScene");
+		play.Run("load SelectStage", "load CutScene");
 		Assert.Contains("off screen", play.Run("tap SkipButton"));
 		Assert.Contains("scene: c001", play.Run("tap 01", "wait 1", "tap SkipButton", "wait 0.1"));
 		NoException(play);
