@@ -8,7 +8,8 @@ public static partial class Scenes
 	public static GameObject Dog, MainCam, UiCam, Ui, Loading;
 	const int UiLayer = 5;
 
-	/// <summary>c001..c050: the scripts take the stage number from the scene's name.</summary>
+	/// <summary>c001..c050 (the scripts take the number from the scene's name): a corridor along x between walls at z ±3 and x -3;
+	/// the dog starts at 0, veggies at x 2, 4, 6, the fence at 9, the exit at 11. The HUD is at x 100, seen by the UI camera.</summary>
 	static void Stage()
 	{
 		Player();
