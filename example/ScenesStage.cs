@@ -1,4 +1,4 @@
-// The example's scenes: Stage,OldHudStage.
+// The example's stage scenes c001..c050.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -15,14 +15,17 @@ public static partial class Scenes
 		Player();
 		Cameras();
 		Hud();
+		Grounds();
+	}
+
+	/// <summary>What c001..c050 and c000 share beside their HUDs.</summary>
+	static void Grounds()
+	{
 		Walls();
 		Veggies();
 		ExitArea();
-		// Guards (issue 7) and the items, doors and portals (issue 8) are added here.
-	}
-
-	static void OldHudStage()
-	{
+		Guards();
+		Items();
 	}
 
 	static void Player()
