@@ -32,8 +32,8 @@ public class BootTests
 	public void BothDeviceChecksRefuseStopTimeAndCloseQuits()
 	{
 		Play play = Boot();
-		Assert.Contains("gui: \nDevice ID Invalid.", play.Lines.Last(l => l.Contains("Device ID")));
-		Assert.Contains("gui: \nBRARIBEX customer only.", play.Lines.Last(l => l.Contains("BRARIBEX")));
+		Assert.Contains("gui: Device ID Invalid.", play.Lines.Last(l => l.Contains("Device ID")));
+		Assert.Contains("gui: BRARIBEX customer only.", play.Lines.Last(l => l.Contains("BRARIBEX")));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Single(play.Run("tap Close").Split('\n'), l => l == "quit");

@@ -63,7 +63,7 @@ namespace UnityEngine
 		{
 			for (Type t = source.GetType(); t != typeof(Component) && t != null; t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && t.Assembly != typeof(Component).Assembly)) {
+					if (f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsInitOnly || (!f.IsPublic && t.Assembly != typeof(Component).Assembly)) {
 						continue;
 					}
 					f.SetValue(this, map(f.GetValue(source)));

@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static void Box(Rect position, string text)
 		{
 			if (drawing.Add(text) && !drawn.Contains(text)) {
-				Engine.Print("gui: " + text);
+				Engine.Print("gui: " + text.Trim().Replace("\n", " "));
 			}
 		}
 
