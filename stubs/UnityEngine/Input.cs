@@ -51,9 +51,12 @@ namespace UnityEngine
 			mouse = position;
 		}
 
-		/// <summary>Stand-in: presses the left button; a touch begins at the mouse position.</summary>
+		/// <summary>Stand-in: presses the left button; a touch begins at the mouse position. A held button can't go down again (a second hold drags).</summary>
 		public static void PressMouse()
 		{
+			if (held) {
+				return;
+			}
 			held = down = touching = true;
 			phase = TouchPhase.Began;
 			delta = Vector2.zero;
