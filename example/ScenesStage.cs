@@ -67,28 +67,34 @@ public static partial class Scenes
 
 	static void Cameras()
 	{
-		Obj("CameraPos0", null, 0, 22, -4);
-		MainCam = Obj("Camera", null, 0, 22, -4);
-		MainCam.tag = "MainCamera";
-		MainCam.transform.eulerAngles = new Vector3(80, 0, 0);
-		MainCam.AddComponent<Camera>();
-		MainCam.AddComponent<AudioSource>();
+		MainCamera();
 		CameraGamePlay follow = MainCam.AddComponent<CameraGamePlay>();
 		follow.offset = new Vector3(0, 10, -6);
 		follow.minR = 60;
 		follow.maxR = 80;
-		APController ap = MainCam.AddComponent<APController>();
-		ap.APs = new List<GameObject>();
-		GameObject popup = ap.prefabAPPopup = Prefab(Obj("APPopup", null, 0, 0, 0));
-		popup.AddComponent<APPopup>().detail = Obj("Detail", popup, 0, 0, 0).AddComponent<TextMesh>();
-		Clips(popup, false, Clip("APPopupIn", 0.5f, 0.5f, "StartText"), Clip("APPopupOut", 0.5f, 0.5f, "EndText"));
-		Art(popup);
 		UiCam = Obj("UICamera", null, 100, 0, -10);
 		Camera ui = UiCam.AddComponent<Camera>();
 		ui.orthographic = true;
 		ui.orthographicSize = 10;
 		ui.depth = 1;
 		ui.cullingMask = 1 << UiLayer;
+	}
+
+	/// <summary>CameraPos0 and the main camera `Camera` with its music and APController (c001..c050 and c000).</summary>
+	static void MainCamera()
+	{
+		Obj("CameraPos0", null, 0, 22, -4);
+		MainCam = Obj("Camera", null, 0, 22, -4);
+		MainCam.tag = "MainCamera";
+		MainCam.transform.eulerAngles = new Vector3(80, 0, 0);
+		MainCam.AddComponent<Camera>();
+		MainCam.AddComponent<AudioSource>();
+		APController ap = MainCam.AddComponent<APController>();
+		ap.APs = new List<GameObject>();
+		GameObject popup = ap.prefabAPPopup = Prefab(Obj("APPopup", null, 0, 0, 0));
+		popup.AddComponent<APPopup>().detail = Obj("Detail", popup, 0, 0, 0).AddComponent<TextMesh>();
+		Clips(popup, false, Clip("APPopupIn", 0.5f, 0.5f, "StartText"), Clip("APPopupOut", 0.5f, 0.5f, "EndText"));
+		Art(popup);
 	}
 
 	static void Hud()
