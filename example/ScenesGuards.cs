@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Guard1 patrols the west end (x -2, z -1.8..1.8): its cone, 2 long, misses the dog's start and run (x >= 0) whichever way it turns.
+	/// <summary>Guard1 patrols along the south wall (z -2.1, x 1..7): its cone, 2 long, misses the dog's start and run (z 0) whichever way it turns.
 	/// Guard2 stands behind the north wall facing south: one node's LookUpdate aims at the point "forward", which is south of a node on the z axis.</summary>
 	static void Guards()
 	{
@@ -12,9 +12,9 @@ public static partial class Scenes
 		shock.AddComponent<Exclaim>();
 		Clips(shock, true, Clip("Exclaim", 1));
 		Art(shock);
-		Guard("Guard1", 2, shock, -2, -1.8f, -2, 1.8f);
+		Guard("Guard1", 2, shock, 1, -2.1f, 7, -2.1f);
 		Guard("Guard2", 4, shock, 0, 4.2f).m_patrolNodes[0].transform.eulerAngles = new Vector3(0, 180, 0);
-		GameObject bush = Obj("Bush", null, 0, 0, -2);
+		GameObject bush = Obj("Bush", null, -1.5f, 0, -2);
 		Box(bush, 1, 1, 1, true);
 		bush.AddComponent<Rigidbody>();
 		Art(bush);
@@ -38,7 +38,7 @@ public static partial class Scenes
 		man.shockingEffect = shock;
 		FieldOfView fov = Obj("FieldOfView", guard, 0, 0, 0).AddComponent<FieldOfView>();
 		fov.material = new Material(Blank);
-		fov.angle = 90;
+		fov.angle = 120;
 		fov.radius = radius;
 		GameObject model = Obj(name + "Man", guard, 0, 0, 0);
 		model.tag = "Enemy";
