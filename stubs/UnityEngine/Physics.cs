@@ -100,6 +100,17 @@ namespace UnityEngine
 			return false;
 		}
 
+		// The overlap along axis a is the smallest: the contact is across that axis.
+		static bool Shallowest(int a, Vector3 min, Vector3 max, Vector3 wmin, Vector3 wmax)
+		{
+			for (int b = 0; b < 3; b++) {
+				if (Math.Min(max[a], wmax[a]) - Math.Max(min[a], wmin[a]) > Math.Min(max[b], wmax[b]) - Math.Max(min[b], wmin[b])) {
+					return false;
+				}
+			}
+			return true;
+		}
+
 		// Moves axis by axis, each as far as the solid colliders in the way allow, so a body slides along walls.
 		static void Move(Rigidbody body, float step)
 		{
@@ -127,6 +138,9 @@ namespace UnityEngine
 							d = Math.Min(d, Math.Max(0, wmin[a] - max[a]));
 						} else if (d < 0 && wmax[a] <= min[a] + Skin) {
 							d = Math.Max(d, Math.Min(0, wmax[a] - min[a]));
+						} else if (d * (w.center[a] - (min[a] + max[a]) / 2) > 0 && Shallowest(a, min, max, wmin, wmax)) {
+							// Already overlapping (a turned box grows): no deeper along the contact's axis.
+							d = 0;
 						}
 					}
 				}
