@@ -208,6 +208,9 @@ public class Host
 				}
 			}
 			Renderer r = c as Renderer;
+			if (r != null) {
+				fields.Add("enabled=" + r.enabled + (r.sharedMaterial != null ? ", color=" + r.sharedMaterial.color : ""));
+			}
 			if (r != null && r.sharedMaterial != null && r.sharedMaterial.mainTexture != null) {
 				fields.Add("texture=" + r.sharedMaterial.mainTexture.name);
 			}
