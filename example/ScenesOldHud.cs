@@ -69,7 +69,11 @@ public static partial class Scenes
 		trigger.AddComponent<AudioSource>();
 		trigger.AddComponent<Help>().help = popup;
 		Obj("FPS", null, 0.02f, 0.95f, 0).AddComponent<GUIText>().gameObject.AddComponent<FPS>();
-		Grounds();
+		// No guards: their catch goes to the newer HUD's GamePlay UI.
+		Walls();
+		Veggies();
+		ExitArea();
+		Items();
 	}
 
 	/// <summary>A 3D menu button: the menus' input raycasts from the main camera and plays its sound.</summary>
