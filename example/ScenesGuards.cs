@@ -3,7 +3,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Guard1 patrols along the south wall (z -2.1, x 1..7): its cone, 2 long, misses the dog's start and run (z 0) whichever way it turns.
+	/// <summary>Guard1 patrols along z -2.1 (x 1..7): its cone, 2 long, misses the dog's start and run (z 0) and the world's lane (z -5) whichever way it turns.
 	/// Guard2 stands behind the north wall facing south: one node's LookUpdate aims at the point "forward", which is south of a node on the z axis.</summary>
 	static void Guards()
 	{

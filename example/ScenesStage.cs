@@ -8,8 +8,9 @@ public static partial class Scenes
 	public static GameObject Dog, MainCam, UiCam, Ui, Loading;
 	const int UiLayer = 5;
 
-	/// <summary>c001..c050 (the scripts take the number from the scene's name): a corridor along x between walls at z ±3 and x -3;
-	/// the dog starts at 0, veggies at x 2, 4, 6, the fence at 9, the exit at 11. The HUD is at x 100, seen by the UI camera.</summary>
+	/// <summary>c001..c050 (the scripts take the number from the scene's name): a corridor along x between walls at z 3 and -6 and x -3;
+	/// the dog starts at 0, veggies at x 2, 4, 6, the fence (across the corridor) at 9, the exit at 11; the world's lane runs by the
+	/// south wall, beyond the guards' sight. The HUD is at x 100, seen by the UI camera.</summary>
 	static void Stage()
 	{
 		Player();
@@ -192,8 +193,8 @@ public static partial class Scenes
 	static void Walls()
 	{
 		Wall(5, 3, 17, 1);
-		Wall(5, -3, 17, 1);
-		Wall(-3, 0, 1, 5);
+		Wall(5, -6, 17, 1);
+		Wall(-3, -1.5f, 1, 8);
 	}
 
 	static void Wall(float x, float z, float width, float depth)
@@ -229,7 +230,7 @@ public static partial class Scenes
 	{
 		Exit exit = Obj("Exit", null, 9, 0, 0).AddComponent<Exit>();
 		Art(exit.fence = Obj("Fence", exit.gameObject, 0, 0, 0));
-		Box(exit.CollisionBox = Obj("Collision", exit.gameObject, 0, 0, 0), 1, 2, 5, false);
+		Box(exit.CollisionBox = Obj("Collision", exit.gameObject, 0, 0, -1.5f), 1, 2, 8, false);
 		Obj("ParticleStar", null, 9, 1, 0).AddComponent<ParticleEmitter>().emit = false;
 		GameObject text = Obj("ExitText", null, 9, 2, 0);
 		text.AddComponent<TextMesh>().text = "EXIT";

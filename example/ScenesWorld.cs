@@ -3,8 +3,8 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	/// <summary>Off the run along z 0: the items by the back wall (x -2) at z 0 and 2; the lane by the wall at z -3 (dog at
-	/// z -2) holds the switches at x 0, 2.5, 5, the door at 6.5 and a portal at 8, paired with one in the corner x -2.</summary>
+	/// <summary>Off the run along z 0: the items by the back wall (x -2) at z 0 and 2; the lane by the wall at z -6 (dog at
+	/// z -5, beyond Guard1's cone) holds the switches at x 0, 2.5, 5, the door at 6.5 and a portal at 8, paired with one in the corner x -2.</summary>
 	static void Items()
 	{
 		GameObject effect = Prefab(Obj("GetEffect", null, 0, 0, 0));
@@ -13,7 +13,7 @@ public static partial class Scenes
 		Item("ItemRun", 0, ItemName.Electic, effect);
 		Item("ItemDig", 2, ItemName.Mole, effect);
 
-		GameObject door = Obj("SwitchDoor", null, 6.5f, 0, -2);
+		GameObject door = Obj("SwitchDoor", null, 6.5f, 0, -5);
 		SwitchDoor doors = door.AddComponent<SwitchDoor>();
 		GameObject gate = doors.DoorObject = Obj("Door", door, 0, 0, 0);
 		Box(gate, 1, 2, 1, false);
@@ -21,7 +21,7 @@ public static partial class Scenes
 		Clips(gate, false, Clip("DoorOpen", 1, 1, "CallEventOpenFinished"), Clip("DoorClose", 1, 1, "OnClose"));
 		gate.AddComponent<SwitchDoorEvent>();
 		for (int i = 0; i < 3; i++) {
-			SwitchForDoor pad = Obj("Switch" + (SwitchForDoor.SwitchType)i, null, 2.5f * i, 0, -2).AddComponent<SwitchForDoor>();
+			SwitchForDoor pad = Obj("Switch" + (SwitchForDoor.SwitchType)i, null, 2.5f * i, 0, -5).AddComponent<SwitchForDoor>();
 			Box(pad.gameObject, 0.5f, 1, 0.5f, true);
 			pad.type = (SwitchForDoor.SwitchType)i;
 			pad.Door = door;
@@ -70,7 +70,7 @@ public static partial class Scenes
 
 	static WarpPortal Portal(string name, float x)
 	{
-		WarpPortal portal = Obj(name, null, x, 0, -2).AddComponent<WarpPortal>();
+		WarpPortal portal = Obj(name, null, x, 0, -5).AddComponent<WarpPortal>();
 		Box(portal.gameObject, 0.5f, 1, 0.5f, true);
 		portal.PassTag = "Player";
 		SinAction ring = Obj("Ring", portal.gameObject, 0, 0.5f, 0).AddComponent<SinAction>();

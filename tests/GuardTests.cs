@@ -1,4 +1,4 @@
-// The stage guards as the example builds them: Guard1 patrols the south wall (x 1..7, z -2.1), Guard2 stands behind the north wall.
+// The stage guards as the example builds them: Guard1 patrols x 1..7 at z -2.1 (north of the world's lane), Guard2 stands behind the north wall.
 using System;
 using System.Reflection;
 using UnityEngine;

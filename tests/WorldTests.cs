@@ -1,4 +1,4 @@
-// The stage world as the example builds it: power-ups, doors and switches, warp portals, scenery and effects.
+// The stage world as the example builds it: power-ups, doors and switches, warp portals (in the lane at z -5, beyond the guards' sight), scenery and effects.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -79,13 +79,13 @@ public class WorldTests
 		Replans guard = new GameObject("Guard") { tag = "Enemy" }.AddComponent<Replans>();
 		GameObject door = Play.Find("Door");
 		Assert.True(door.collider.enabled);
-		play.Run("move 0 -1", "wait 1");
+		play.Run("move 0 -1", "wait 2.2");
 		Assert.False(door.activeSelf);
 		Assert.False(door.collider.enabled);
 		Assert.Equal(1, guard.count);
-		play.Run("move 0 1", "wait 0.3", "move 0 -1", "wait 0.5");
+		play.Run("move 0 1", "wait 0.45", "move 0 -1", "wait 0.5");
 		Assert.True(door.activeSelf);
-		play.Run("wait 0.6");
+		play.Run("wait 0.8");
 		Assert.True(door.collider.enabled);
 		Assert.Equal(2, guard.count);
 
@@ -124,25 +124,25 @@ public class WorldTests
 		play.Run("move 0 0", "tap Analog", "wait 1.2");
 		Assert.Equal(-2, Dog.transform.position.x, 1);
 		play.Run("wait 0.1");
-		Assert.Equal(new Vector3(8, 0, -2), Dog.transform.position);
+		Assert.Equal(new Vector3(8, 0, -5), Dog.transform.position);
 		Assert.True(Dog.animation.IsPlaying("WarpOut"));
 		Assert.False(to.portalReady);
 		// Out of the arrival portal and back in before its delay: nothing.
 		play.Run("wait 1.3");
 		Dog.transform.position = new Vector3(8, 0, 0);
 		play.Run("wait 0.1");
-		Dog.transform.position = new Vector3(8, 0, -2);
+		Dog.transform.position = new Vector3(8, 0, -5);
 		play.Run("wait 0.1");
 		Assert.False(to.warping);
 		play.Run("wait 0.5");
 		Assert.True(to.portalReady);
 		Dog.transform.position = new Vector3(8, 0, 0);
 		play.Run("wait 0.1");
-		Dog.transform.position = new Vector3(8, 0, -2);
+		Dog.transform.position = new Vector3(8, 0, -5);
 		play.Run("wait 0.1");
 		Assert.True(to.warping);
 		play.Run("wait 1.3");
-		Assert.Equal(new Vector3(-2, 0, -2), Dog.transform.position);
+		Assert.Equal(new Vector3(-2, 0, -5), Dog.transform.position);
 		Clean(play);
 	}
 
