@@ -10,10 +10,6 @@ namespace UnityEngine
 			get { return RuntimePlatform.Android; }
 		}
 
-		public static int levelCount {
-			get { return Engine.sceneNames.Count; }
-		}
-
 		public static void LoadLevel(int index)
 		{
 			if (index < 0 || index >= Engine.sceneNames.Count) {

@@ -440,7 +440,6 @@ namespace UnityEngine
 			Application.loadedLevel = index;
 			Application.loadedLevelName = sceneNames[index];
 			Print("scene: " + sceneNames[index]);
-			Time.levelStart = Time.time;
 			deferAwake++;
 			try {
 				sceneBuilders[index]();

@@ -69,19 +69,6 @@ namespace UnityEngine
 			Engine.ActiveChanged(this, before);
 		}
 
-		public void SetActiveRecursively(bool state)
-		{
-			SetActive(state);
-			foreach (Transform child in transform) {
-				child.gameObject.SetActiveRecursively(state);
-			}
-		}
-
-		public bool CompareTag(string tag)
-		{
-			return this.tag == tag;
-		}
-
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));
@@ -117,16 +104,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return (T)GetComponent(typeof(T));
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in components) {
-				if (c.GetType().Name == type && !c.destroyed) {
-					return c;
-				}
-			}
-			return null;
 		}
 
 		public T[] GetComponents<T>() where T : Component

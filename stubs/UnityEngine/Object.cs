@@ -90,11 +90,6 @@ namespace UnityEngine
 			Destroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			Engine.DestroyNow(obj);
-		}
-
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target is Component ? ((Component)target).gameObject : null);
@@ -127,10 +122,5 @@ namespace UnityEngine
 			return Array.ConvertAll(FindObjectsOfType(typeof(T)), o => (T)o);
 		}
 
-		public static Object FindObjectOfType(Type type)
-		{
-			Object[] all = FindObjectsOfType(type);
-			return all.Length > 0 ? all[0] : null;
-		}
 	}
 }

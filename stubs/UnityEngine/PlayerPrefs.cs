@@ -20,15 +20,10 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
 		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
-		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); }
-
 		/// <summary>Writes the preferences to FilePath, when the host named one.</summary>
 		public static void Save()
 		{

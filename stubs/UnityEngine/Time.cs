@@ -9,7 +9,6 @@ namespace UnityEngine
 		public static float realtimeSinceStartup;
 		public static int frameCount;
 		public static float fixedDeltaTime = 0.02f;
-		internal static float levelStart;
 		internal static bool inFixedStep;
 		static float frameDelta;
 
@@ -17,14 +16,10 @@ namespace UnityEngine
 			get { return inFixedStep ? fixedDeltaTime : frameDelta; }
 		}
 
-		public static float timeSinceLevelLoad {
-			get { return time - levelStart; }
-		}
-
 		internal static void Reset()
 		{
 			timeScale = 1;
-			time = unscaledDeltaTime = realtimeSinceStartup = frameDelta = levelStart = 0;
+			time = unscaledDeltaTime = realtimeSinceStartup = frameDelta = 0;
 			frameCount = 0;
 		}
 

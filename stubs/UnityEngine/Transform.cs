@@ -96,15 +96,6 @@ namespace UnityEngine
 			get { return parentT == null ? this : parentT.root; }
 		}
 
-		public int childCount {
-			get { return children.Count; }
-		}
-
-		public Transform GetChild(int index)
-		{
-			return children[index];
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return children.ToArray().GetEnumerator();
@@ -129,11 +120,6 @@ namespace UnityEngine
 			return current;
 		}
 
-		public Transform FindChild(string name)
-		{
-			return Find(name);
-		}
-
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			Vector3 p = localPos + localRot * Vector3.Scale(localScl, point);
@@ -145,21 +131,6 @@ namespace UnityEngine
 			Vector3 p = parentT == null ? point : parentT.InverseTransformPoint(point);
 			p = Quaternion.Inverse(localRot) * (p - localPos);
 			return new Vector3(Div(p.x, localScl.x), Div(p.y, localScl.y), Div(p.z, localScl.z));
-		}
-
-		public Vector3 TransformDirection(Vector3 direction)
-		{
-			return rotation * direction;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 direction)
-		{
-			return Quaternion.Inverse(rotation) * direction;
-		}
-
-		public void Translate(Vector3 translation)
-		{
-			position += rotation * translation;
 		}
 
 		public void Rotate(Vector3 eulerAngles)
