@@ -100,6 +100,14 @@ public static partial class Scenes
 		return e;
 	}
 
+	/// <summary>The Loading overlay prefab that the menus, stage select and c000 instantiate before a load.</summary>
+	static GameObject LoadingOverlay()
+	{
+		GameObject go = Gui("Loading", null, 0.5f, 0.5f, new Rect(0, 0, 64, 64)).gameObject;
+		go.AddComponent<Loading>();
+		return Prefab(go);
+	}
+
 	/// <summary>Keeps a built object out of the scene until the scripts instantiate it.</summary>
 	static GameObject Prefab(GameObject go)
 	{

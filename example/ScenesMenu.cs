@@ -15,7 +15,7 @@ public static partial class Scenes
 			cut.scenes.Add(pic);
 		}
 		SkipButton skip = Gui("SkipButton", null, 1.3f, 0, new Rect(-110, 10, 100, 50)).gameObject.AddComponent<SkipButton>();
-		skip.loading = MenuLoading();
+		skip.loading = LoadingOverlay();
 		skip.NextScene = "MainMenu";
 		Art(Obj("Fade", null, 0, 0, 0)).gameObject.AddComponent<FadeColor>().StartColor = Color.black;
 	}
@@ -133,7 +133,7 @@ public static partial class Scenes
 		Tween(end, "FadeIn", TT.ScaleTo, "scale", Vector3.one, "time", 1);
 		GameObject screen = Obj("CreditScreen", null, 0, 0, 0);
 		screen.AddComponent<AudioSource>();
-		screen.AddComponent<CreditScreen>().loading = MenuLoading();
+		screen.AddComponent<CreditScreen>().loading = LoadingOverlay();
 	}
 
 	static GameObject MenuScreen<T>(string name, float x) where T : FadeScreen
@@ -151,12 +151,5 @@ public static partial class Scenes
 		Box(go, width, 0.04f, 0, false);
 		go.AddComponent<AudioSource>();
 		return go;
-	}
-
-	static GameObject MenuLoading()
-	{
-		GUITexture gui = Gui("Loading", null, 0.5f, 0.5f, new Rect(0, 0, 64, 64));
-		gui.gameObject.AddComponent<Loading>();
-		return Prefab(gui.gameObject);
 	}
 }

@@ -13,8 +13,7 @@ public static partial class Scenes
 		MainCamera();
 		CameraController cc = MainCam.AddComponent<CameraController>();
 		cc.offset = MainCam.transform.position;
-		cc.Loading = Prefab(Gui("Loading", null, 0.5f, 0.5f, new Rect(0, 0, 64, 64)).gameObject);
-		cc.Loading.AddComponent<global::Loading>();
+		cc.Loading = LoadingOverlay();
 
 		GameObject tap = Obj("TapStart", MainCam, 0, -1.5f, 5);
 		Art(tap);

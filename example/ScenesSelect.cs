@@ -4,13 +4,6 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	static GameObject LoadingOverlay()
-	{
-		GameObject go = Gui("Loading", null, 0.5f, 0.5f, new Rect(0, 0, 64, 64)).gameObject;
-		go.AddComponent<Loading>();
-		return Prefab(go);
-	}
-
 	static GameObject MarkPrefab(string name)
 	{
 		GameObject go = Obj(name, null, 0, 0, 0);
