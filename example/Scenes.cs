@@ -63,17 +63,12 @@ public static partial class Scenes
 		return gui;
 	}
 
-	/// <summary>A clip with events given as time, function name pairs (a third value in a pair's place is its string argument).</summary>
+	/// <summary>A clip with events given as time, function name pairs.</summary>
 	static AnimationClip Clip(string name, float length, params object[] events)
 	{
 		AnimationClip clip = new AnimationClip(name, length);
 		for (int i = 0; i + 1 < events.Length; i += 2) {
-			AnimationEvent e = new AnimationEvent { time = System.Convert.ToSingle(events[i]), functionName = (string)events[i + 1] };
-			if (i + 2 < events.Length && !(events[i + 2] is float || events[i + 2] is int || events[i + 2] is double)) {
-				e.stringParameter = (string)events[i + 2];
-				i++;
-			}
-			clip.AddEvent(e);
+			clip.AddEvent(new AnimationEvent { time = System.Convert.ToSingle(events[i]), functionName = (string)events[i + 1] });
 		}
 		return clip;
 	}
