@@ -68,7 +68,7 @@ public static partial class Scenes
 		trigger.AddComponent<AudioSource>();
 		trigger.AddComponent<Help>().help = popup;
 		Obj("FPS", null, 0.02f, 0.95f, 0).AddComponent<GUIText>().gameObject.AddComponent<FPS>();
-		// No guards: their catch goes to the newer HUD's GamePlay UI.
+		// No guards and no exit box: their catch and result go to the newer HUD's GamePlay UI.
 		Walls();
 		Veggies();
 		ExitArea();

@@ -19,12 +19,13 @@ public static partial class Scenes
 		Grounds();
 	}
 
-	/// <summary>What c001..c050 and c000 share beside their HUDs.</summary>
+	/// <summary>The stage's world: c000 builds it without the guards and the exit box, whose catch and result go to the newer HUD.</summary>
 	static void Grounds()
 	{
 		Walls();
 		Veggies();
 		ExitArea();
+		ExitResult();
 		Guards();
 		Items();
 	}
@@ -236,6 +237,10 @@ public static partial class Scenes
 		text.AddComponent<TextMesh>().text = "EXIT";
 		Art(text);
 		Tween(text, "Loop", iTweenEvent.TweenType.ScaleTo, "scale", Vector3.one * 1.2f, "time", 0.5f, "looptype", iTween.LoopType.pingPong);
+	}
+
+	static void ExitResult()
+	{
 		ExitBox box = Obj("ExitBox", null, 11, 0, 0).AddComponent<ExitBox>();
 		Box(box.gameObject, 1, 2, 5, true);
 		box.gameObject.AddComponent<AudioSource>();

@@ -119,7 +119,7 @@ public class APController : MonoBehaviour {
 	
 	public void CheckClearTime(){
 		int totalTime = 0;
-		for(int i=1;i<50;i++){
+		for(int i=1;i<=50;i++){
 			totalTime += GameData.LoadInt("StageClearTime"+i,i*100000);
 		}
 			

@@ -24,6 +24,7 @@ public class CreditScreen : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+		Time.timeScale = 1;
 		_creditFSM = GameObject.Find("Credit").GetComponent<PlayMakerFSM>();
 		_back = GameObject.Find("BackButton").guiTexture;
 		_backFSM = GameObject.Find("BackButton").GetComponent<PlayMakerFSM>();

@@ -33,7 +33,7 @@ public class SwitchDoor : MonoBehaviour {
 			// Every enemy is told to re-plan its route since the path may have changed.
 			GameObject[] enemy = GameObject.FindGameObjectsWithTag("Enemy");
 			for( int i = 0; i < enemy.Length ;i++ ){
-				enemy[i].SendMessage("OnNavigationRequestFailed",SendMessageOptions.DontRequireReceiver);
+				enemy[i].SendMessageUpwards("OnNavigationRequestFailed",SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}

@@ -24,7 +24,9 @@ public class Veggie : MonoBehaviour {
 			
 			audio.volume = GameData.sfx;
 			audio.Play();
-			Destroy(gameObject);
+			// Hidden at once and destroyed later, so its sound plays out.
+			transform.localScale = Vector3.zero;
+			Destroy(gameObject, 1f);
 		}
 	}
 }

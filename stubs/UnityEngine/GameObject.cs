@@ -185,6 +185,18 @@ namespace UnityEngine
 			}
 		}
 
+		// The object, then each of its parents.
+		public void SendMessageUpwards(string methodName, SendMessageOptions options)
+		{
+			bool received = false;
+			for (Transform t = transform; t != null; t = t.parent) {
+				received |= Engine.Send(t.gameObject, methodName, null);
+			}
+			if (!received && options == SendMessageOptions.RequireReceiver) {
+				Engine.Print("error: SendMessage " + methodName + " has no receiver!");
+			}
+		}
+
 		public void BroadcastMessage(string methodName)
 		{
 			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
