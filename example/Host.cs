@@ -207,6 +207,10 @@ public class Host
 					fields.Add(p.Name + "=" + Describe(p.GetValue(c)));
 				}
 			}
+			Animation anim = c as Animation;
+			if (anim != null) {
+				fields.Add("playing=" + string.Join(" ", anim.Cast<AnimationState>().Where(s => anim.IsPlaying(s.name)).Select(s => s.name)));
+			}
 			Renderer r = c as Renderer;
 			if (r != null) {
 				fields.Add("enabled=" + r.enabled + (r.sharedMaterial != null ? ", color=" + r.sharedMaterial.color : ""));

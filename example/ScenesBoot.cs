@@ -51,7 +51,8 @@ public static partial class Scenes
 			Art(s);
 			acs.sprites[i] = s.AddComponent<tk2dSprite>();
 		}
-		acs.desGO = Obj("ACText", ac, 8.5f, 6.5f, 0);
+		// The text rides on the plate: the fade-out moves the icon and the plate only.
+		acs.desGO = Obj("ACText", acs.sprites[1].gameObject, 0, 0, 0);
 		Art(acs.desGO);
 		acs.desGO.AddComponent<TextMesh>();
 

@@ -1,4 +1,4 @@
-// The example's stage guards (issue 7).
+// The example's stage guards.
 using UnityEngine;
 
 public static partial class Scenes

@@ -1,4 +1,4 @@
-// The example's stage c000 with the older GUI HUD (issue 9).
+// The example's stage c000 with the older GUI HUD.
 using System.Collections.Generic;
 using UnityEngine;
 

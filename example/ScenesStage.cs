@@ -4,7 +4,7 @@ using UnityEngine;
 
 public static partial class Scenes
 {
-	// The stage's objects, kept for the guards (issue 7) and the world's items, doors and portals (issue 8).
+	// The stage's objects, kept for the guards and the world's items, doors and portals.
 	public static GameObject Dog, MainCam, UiCam, Ui, Loading;
 	const int UiLayer = 5;
 
@@ -70,6 +70,7 @@ public static partial class Scenes
 	static void Cameras()
 	{
 		MainCamera();
+		MainCam.camera.cullingMask = ~(1 << UiLayer);
 		CameraGamePlay follow = MainCam.AddComponent<CameraGamePlay>();
 		follow.offset = new Vector3(0, 10, -6);
 		follow.minR = 60;

@@ -1,4 +1,4 @@
-// The example's stage world: power-ups, doors and switches, warp portals, effects (issue 8).
+// The example's stage world: power-ups, doors and switches, warp portals, effects.
 using UnityEngine;
 
 public static partial class Scenes

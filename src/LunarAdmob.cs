@@ -3,8 +3,8 @@ using System.Collections;
 
 public enum TYPEADSFull
 {
-	Interstitial,
-	Video,
+    Interstitial,
+    Video,
 }
 
 public class LunarAdmob : Prime31.MonoBehaviourGUI

@@ -1,10 +1,11 @@
 // Stand-in for Unity's engine: the legacy Animation component, playing named clips in time (the clips move nothing).
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public sealed class Animation : Behaviour
+	public sealed class Animation : Behaviour, IEnumerable
 	{
 		public AnimationClip clip;
 		public bool playAutomatically = true;
@@ -21,6 +22,11 @@ namespace UnityEngine
 				AutoPlay();
 				return states.Exists(s => s.playing);
 			}
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return states.GetEnumerator();
 		}
 
 		public void AddClip(AnimationClip clip, string newName)
