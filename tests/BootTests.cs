@@ -14,18 +14,12 @@ public class BootTests
 		return play;
 	}
 
-	// Behind the checks: a scene with a camera that restarts time, as MainMenu's MenuController does (built in its own issue).
+	// Behind the checks: MainMenu's MenuController starts time again.
 	static Play Behind()
 	{
 		Play play = Boot();
-		Engine.RegisterScene("Behind", () => { new GameObject("SceneCamera").AddComponent<Camera>(); Time.timeScale = 1; });
-		play.Run("load Behind", "wait 0.5");
+		play.Run("load MainMenu", "wait 0.5");
 		return play;
-	}
-
-	static void Clean(Play play)
-	{
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
 	}
 
 	[Fact]
@@ -38,7 +32,7 @@ public class BootTests
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Single(play.Run("tap Close").Split('\n'), l => l == "quit");
 		Assert.True(play.Host.Ended);
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -52,7 +46,7 @@ public class BootTests
 		Assert.Contains("ads: AdMobTestActivity.DisableAds()", play.Run("send AdsControl DisableAds"));
 		play.Run("load Intro");
 		Assert.True(LunarAdmob.cur != null && Play.Find("LunarAdmob") != null);
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -67,7 +61,7 @@ public class BootTests
 		play.Run("tap CloseAds", "wait 1");
 		Assert.False(CrossPromotionManager.cur.isShowCrossPromotion);
 		Assert.Equal("Ad2 is off screen", play.Run("tap Ad2"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -77,12 +71,11 @@ public class BootTests
 		Assert.True(play.Saw("ads: analytics start UA-XXXXXXXX-X VeggieDog Android"));
 		Assert.Equal(Banner, Play.Get<Camera>("PromoCamera").rect.ToString());
 		Assert.Equal(new Rect(0, 0, 1, 1).ToString(), Play.Get<Camera>("BannerCamera").rect.ToString());
-		Engine.RegisterScene("Behind", () => new GameObject("SceneCamera").AddComponent<Camera>());
-		play.Run("load Behind", "wait 0.1");
-		Assert.Equal(Banner, Play.Get<Camera>("SceneCamera").rect.ToString());
-		play.Run("load Intro", "load Behind", "wait 0.1");
-		Assert.Equal(Banner, Play.Get<Camera>("SceneCamera").rect.ToString());
-		Clean(play);
+		play.Run("load MainMenu", "wait 0.1");
+		Assert.Equal(Banner, Play.Get<Camera>("Main Camera").rect.ToString());
+		play.Run("load SelectStage", "wait 0.1");
+		Assert.Equal(Banner, Play.Get<Camera>("Camera").rect.ToString());
+		play.Clean();
 	}
 
 	[Fact]
@@ -95,6 +88,6 @@ public class BootTests
 		Assert.Equal(Vector3.one, text.transform.localScale);
 		play.Run("wait 1.5");
 		Assert.Equal("Second", text.text);
-		Clean(play);
+		play.Clean();
 	}
 }

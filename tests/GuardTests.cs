@@ -9,38 +9,17 @@ public class GuardTests
 	// The dog steps to (1.8, -0.6): Guard1 sees it on its way back west.
 	static readonly string[] InFront = { "move 1 -0.3", "wait 0.6", "move 0 0", "tap Analog" };
 
-	static Play Started()
-	{
-		Play play = new Play("c001");
-		play.Run("wait 2", "tap TouchStart", "wait 1");
-		return play;
-	}
-
 	static string State(string guard)
 	{
 		return typeof(Interaction_GuardMan).GetField("aiStatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Play.Get<Interaction_GuardMan>(guard)).ToString();
 	}
 
-	// Runs until done (at most 10 s).
-	static void Until(Play play, Func<bool> done)
-	{
-		for (int i = 0; i < 100 && !done(); i++) {
-			play.Run("wait 0.1");
-		}
-		Assert.True(done());
-	}
-
 	static Play SeenByGuard1()
 	{
-		Play play = Started();
+		Play play = Play.Started("c001");
 		play.Run(InFront);
-		Until(play, () => State("Guard1") == "Red");
+		play.Until(() => State("Guard1") == "Red");
 		return play;
-	}
-
-	static void Clean(Play play)
-	{
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
 	}
 
 	[Fact]
@@ -61,48 +40,48 @@ public class GuardTests
 		Assert.Equal("Green", State("Guard1"));
 		Assert.Equal(1.5f, steer.m_maxSpeed);
 		Assert.True(man.IsPlaying("Sight"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void Rules_NotSeenWhileDigging()
 	{
-		Play play = Started();
+		Play play = Play.Started("c001");
 		play.Run(InFront);
 		play.Run("wait 3", "send VeggieDog SetDigging");
 		Transform guard = Play.Find("Guard1").transform;
-		Until(play, () => guard.position.x < 1.5f);
+		play.Until(() => guard.position.x < 1.5f);
 		Assert.Equal("Green", State("Guard1"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void Rules_NotSeenThroughAWall()
 	{
-		Play play = Started();
+		Play play = Play.Started("c001");
 		play.Run("move 0 1", "wait 1", "move 0 0", "tap Analog", "wait 3");
 		Vector3 dog = Play.Find("VeggieDog").transform.position;
 		FieldOfView fov = Play.Find("Guard2").GetComponentInChildren<FieldOfView>();
 		Assert.True(fov.IsInSector(dog, 4, 120));
 		Assert.False(fov.IsPositionInFieldOfView(dog));
 		Assert.Equal("Green", State("Guard2"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void Rules_PatrolGoesNodeToNodeAndOneNodeMeansStandThereFacingItsForward()
 	{
-		Play play = Started();
+		Play play = Play.Started("c001");
 		Transform guard = Play.Find("Guard1").transform;
-		Until(play, () => guard.position.x > 6.85f);
-		Until(play, () => guard.position.x < 1.15f);
-		Until(play, () => guard.position.x > 2);
+		play.Until(() => guard.position.x > 6.85f);
+		play.Until(() => guard.position.x < 1.15f);
+		play.Until(() => guard.position.x > 2);
 		Assert.Equal(-2.1f, guard.position.z, 3);
 		Transform stand = Play.Find("Guard2").transform;
 		Assert.Equal(new Vector3(0, 0, 4.2f), stand.position);
 		Assert.True(Vector3.Dot(stand.forward, Play.Find("Guard2Node").transform.forward) > 0.999f);
 		Assert.True(Play.Find("Guard2Man").animation.IsPlaying("Sight"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -116,14 +95,14 @@ public class GuardTests
 			Assert.Equal(6.5f, Play.Find("CatchHeader").transform.localPosition.y, 2);
 			Assert.Equal(-7, Play.Find(taps[i]).transform.localPosition.y, 2);
 			Assert.Contains("scene: " + scenes[i], play.Run("tap " + taps[i], "wait 1.5"));
-			Clean(play);
+			play.Clean();
 		}
 	}
 
 	[Fact]
 	public void Job18_TheBarkButtonMakesEveryGuardStopAndAlertUntilShockBarkTime()
 	{
-		Play play = Started();
+		Play play = Play.Started("c001");
 		Transform guard = Play.Find("Guard1").transform;
 		Assert.Contains("log: Barking", play.Run("tap Bark"));
 		Assert.True(Play.Find("VeggieDog").animation.IsPlaying("Bark"));
@@ -140,6 +119,6 @@ public class GuardTests
 		Assert.False(Play.Get<Interaction_GuardMan>("Guard1").stoping);
 		Assert.NotEqual(x, guard.position.x);
 		Assert.DoesNotContain("Barking", play.Run("tap Bark", "wait 1"));
-		Clean(play);
+		play.Clean();
 	}
 }

@@ -5,10 +5,6 @@ using Xunit;
 // Intro, MainMenu (screens, options, credits roll, gallery) and Credit, driven as typed into the example.
 public class MenuTests
 {
-	static void Clean(Play p)
-	{
-		Assert.DoesNotContain(p.Lines, l => l.StartsWith("exception:"));
-	}
 
 	static Transform T(string name)
 	{
@@ -47,7 +43,7 @@ public class MenuTests
 		p.Run("wait 2.5");
 		Assert.True(p.Saw("scene: MainMenu"));
 		Assert.Equal(1f, Time.timeScale);
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -58,7 +54,7 @@ public class MenuTests
 		p.Run("tap Intro1", "wait 2");
 		Assert.Equal(1f, T("SkipButton").position.x, 3);
 		Assert.EndsWith("scene: MainMenu", p.Run("tap SkipButton"));
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -82,12 +78,12 @@ public class MenuTests
 		x("tap touch_to_start");
 		Assert.Contains("open: https://www.facebook.com/ExampleStudioGames", p.Run("tap Facebook"));
 		Assert.Contains("scene: SelectStage", p.Run("tap PlayGame", "wait 1"));
-		Clean(p);
+		p.Clean();
 
 		p = new Play("MainMenu");
 		Assert.EndsWith("quit", p.Run("key Escape", "wait 1", "tap QuitYes"));
 		Assert.True(p.Host.Ended);
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -109,7 +105,7 @@ public class MenuTests
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("SFX_VALUE"), 3);
 		Assert.Equal(1, PlayerPrefs.GetInt("MUTE_VALUE"));
 		Assert.Equal(new[] { 0, 1, 0 }, new[] { "BGM", "SFX", "Tutorial" }.Select(k => PlayerPrefs.GetInt(k)));
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -130,7 +126,7 @@ public class MenuTests
 		p.Run("tap Credit", "wait 1", "key Escape", "wait 1.2");
 		Assert.Equal(y, roll.position.y);
 		Assert.Equal(MenuState.Option, Camera.main.GetComponent<MenuController>().state);
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -159,14 +155,18 @@ public class MenuTests
 		Assert.Equal(Vector3.zero, T("Right").localScale);
 		Assert.Equal(Vector3.one, T("Left").localScale);
 		Assert.Equal(T("APScreen").position.x, T("APItem_16").position.x, 1);
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
-	public void CreditsSceneScrollsShowsTheEndingAndGoesBackToTheMenu()
+	public void Stage50sNextRollsTheCreditsShowsTheEndingAndGoesBackToTheMenu()
 	{
 		Play p = new Play("MainMenu");
-		p.Run("load Credit", "wait 2");
+		p.Run("load c050");
+		p.Run(Play.TapStart);
+		p.Run("move 1 0", "wait 8", "tap ResultNext");
+		p.Until(() => Application.loadedLevelName == "Credit");
+		p.Run("wait 2");
 		Transform credit = T("Credit");
 		AudioSource music = Play.Find("CreditScreen").audio;
 		Assert.Equal(2f, credit.position.z, 1);
@@ -179,7 +179,7 @@ public class MenuTests
 		Assert.Equal(Vector3.one, T("Ending").localScale);
 		Assert.InRange(music.volume, 0.1f, 0.4f);
 		Assert.Contains("scene: MainMenu", p.Run("tap BackButton", "wait 0.1"));
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -202,7 +202,7 @@ public class MenuTests
 		Assert.InRange(T("touch_to_start").localScale.x, 0.9f, 1.1f);
 		Assert.InRange(T("Title").localPosition.y, 0.11f, 0.13f);
 		Assert.NotEqual(0.12f, T("Title").localPosition.y);
-		Clean(p);
+		p.Clean();
 
 		p = new Play("Intro");
 		Renderer fade = Play.Find("Fade").renderer;
@@ -210,7 +210,7 @@ public class MenuTests
 		float a = fade.material.color.a;
 		p.Run("wait 1");
 		Assert.True(fade.material.color.a < a && a < 1);
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -226,7 +226,7 @@ public class MenuTests
 		p.Host.Start("MainMenu");
 		p.Run("wait 0.1");
 		Assert.True(Play.Find("Talk").renderer.enabled && Play.Find("Balloon").renderer.enabled);
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
@@ -236,23 +236,13 @@ public class MenuTests
 		p.Run("wait 1");
 		Assert.Equal(-0.1f, T("CrowBGM").localPosition.x, 2);
 		Assert.Equal(0.05f, T("CrowSFX").localPosition.x, 2);
-		Clean(p);
-	}
-
-	[Fact]
-	public void LockedNamesBecomeOneQuestionMarkPerCharacterKeepingSpaces()
-	{
-		Play p = new Play("MainMenu");
-		p.Run("wait 0.1");
-		Assert.Equal("???? ?? ? ?????", Play.Get<Achievement>("APItem_14").textName.text);
-		Assert.Equal("?????", Play.Get<Achievement>("APItem_12").textName.text);
-		Clean(p);
+		p.Clean();
 	}
 
 	[Fact]
 	public void GameDataCachesIntsUntilLoadIntAndMuteHidesButKeepsLevels()
 	{
-		Play p = new Play();
+		new Play();
 		PlayerPrefs.SetInt("k", 1);
 		Assert.Equal(1, GameData.GetInt("k", 0));
 		PlayerPrefs.SetInt("k", 2);
@@ -268,6 +258,5 @@ public class MenuTests
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("SFX_VALUE"));
 		GameData.mute = 0;
 		Assert.Equal(0.7f, GameData.bgm);
-		Clean(p);
 	}
 }

@@ -11,11 +11,6 @@ public class OldHudTests
 		return Play.Get<CameraController>("Camera");
 	}
 
-	static void Clean(Play play)
-	{
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
-	}
-
 	[Fact]
 	public void Job22_ATapStartsPlayAndThe3DPauseMenuActsOnButtonsPressedAndReleasedOnThem()
 	{
@@ -58,7 +53,7 @@ public class OldHudTests
 		play.Run("load c000");
 		play.Run(Start);
 		Assert.Contains("scene: SelectStage", play.Run("tap PauseButton", "wait 0.5", "tap ResultSelect", "wait 0.5"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -80,7 +75,11 @@ public class OldHudTests
 		Assert.True(help.IsPlaying("t0in"));
 		play.Run("move 0 1", "wait 0.6");
 		Assert.True(help.IsPlaying("t0out"));
-		Clean(play);
+		// Every veggie opens the fence; c000 has no exit box to hand a result to.
+		play.Run("move 1 0", "wait 5");
+		Assert.Null(Play.Find("Fence"));
+		Assert.True(Play.Find("VeggieDog").transform.position.x > 11);
+		play.Clean();
 	}
 
 	[Fact]
@@ -95,6 +94,6 @@ public class OldHudTests
 		Assert.False(Play.Find("HPBar").guiTexture.enabled);
 		Assert.Equal(1, GameData.GetInt("Stomach AcheCount", 0));
 		Assert.Contains("scene: c001", play.Run("tap ResultNext", "wait 0.5"));
-		Clean(play);
+		play.Clean();
 	}
 }

@@ -5,7 +5,6 @@ using Xunit;
 // The DetectSample sight-cone sample and the tk2d demo.
 public class SampleTests
 {
-	// The sample with its walking player stopped: the cone at the origin faces +Z (90°, radius 10), the wall at (0,0,4).
 	// The sample with its walking player kept still: the cone at the origin faces +Z (90°, radius 10), the wall at (0,0,4).
 	static FieldOfView Cone()
 	{
@@ -26,7 +25,7 @@ public class SampleTests
 			seen.Add(Play.Get<TextMesh>("Label").text + " " + Play.Find("FieldOfView").renderer.material.mainTexture.name + " " + (Play.Find("ExclamationMark").transform.localScale.y > 5 ? "grown" : "flat"));
 		}
 		Assert.Equal(new[] { "Detected ! red grown", "Not detected. green flat", "Detected ! red grown", "Not detected. green flat" }, seen);
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
+		play.Clean();
 	}
 
 	[Fact]
@@ -86,6 +85,6 @@ public class SampleTests
 		Assert.Equal(stopped, demo.eulerAngles.y);
 		Assert.Contains("scene: tk2dDemo", play.Run("tap Reload"));
 		Assert.Equal(0, Play.Find("DemoObject").transform.eulerAngles.y, 3);
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
+		play.Clean();
 	}
 }

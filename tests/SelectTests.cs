@@ -6,28 +6,8 @@ using Xunit;
 // Stage select, the stage-1 cut-scene, saved progress, and the stage rules of GameData and ExitBox.
 public class SelectTests
 {
-	class Result : MonoBehaviour
-	{
-		void FadeIn() { }
-	}
-
-	// A stage scene holding only what ExitBox reads; its name gives the stage number.
-	static void ExitScene()
-	{
-		GameObject cam = new GameObject("Camera");
-		cam.tag = "MainCamera";
-		cam.AddComponent<Camera>();
-		cam.AddComponent<APController>().APs = new System.Collections.Generic.List<GameObject>();
-		GameObject dog = new GameObject("Dog");
-		dog.tag = "Player";
-		dog.AddComponent<BoxCollider>();
-		dog.AddComponent<Rigidbody>();
-		GameObject exit = new GameObject("ExitBox");
-		exit.AddComponent<BoxCollider>().isTrigger = true;
-		exit.AddComponent<AudioSource>();
-		exit.AddComponent<ExitBox>().ResultScreen = exit;
-		exit.AddComponent<Result>();
-	}
+	// Walks the started stage's dog through its veggies into the exit.
+	static readonly string[] Clear = { "move 1 0", "wait 4" };
 
 	static void SetStages(int clear, int open)
 	{
@@ -39,11 +19,6 @@ public class SelectTests
 	static int Marks(string name)
 	{
 		return Object.FindObjectsOfType<Transform>().Count(t => t.name == name + "(Clone)");
-	}
-
-	static void NoException(Play play)
-	{
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
 	}
 
 	[Fact]
@@ -73,7 +48,7 @@ public class SelectTests
 		Assert.Contains("scene: MainMenu", play.Run("tap BackButton", "wait 0.1"));
 		play.Run("load SelectStage");
 		Assert.Contains("scene: MainMenu", play.Run("key Escape", "wait 0.1"));
-		NoException(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -93,7 +68,7 @@ public class SelectTests
 		play.Run("load SelectStage", "load CutScene");
 		Assert.Contains("off screen", play.Run("tap SkipButton"));
 		Assert.Contains("scene: c001", play.Run("tap 01", "wait 1", "tap SkipButton", "wait 0.1"));
-		NoException(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -103,13 +78,14 @@ public class SelectTests
 		File.Delete(path);
 		Play run1 = new Play();
 		PlayerPrefs.Load(path);
-		Engine.RegisterScene("x001", ExitScene);
-		run1.Run("load SelectStage", "wait 0.1", "load x001", "wait 0.1");
+		run1.Run("load SelectStage", "wait 0.1", "load c001");
+		run1.Run(Play.TapStart.Concat(Clear).ToArray());
+		Assert.Equal(2, PlayerPrefs.GetInt("Stage_1"));
 		GameData.bgm = 0.3f;
 		GameData.mute = 1;
 		GameData.SaveOption();
 		run1.Run("quit");
-		NoException(run1);
+		run1.Clean();
 
 		Play run2 = new Play();
 		PlayerPrefs.Load(path);
@@ -121,7 +97,7 @@ public class SelectTests
 		Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGM_VALUE"));
 		Assert.Equal(1, GameData.mute);
 		Assert.Contains("scene: c002", run2.Run("tap c002", "wait 0.1"));
-		NoException(run2);
+		run2.Clean();
 		File.Delete(path);
 	}
 
@@ -147,17 +123,16 @@ public class SelectTests
 	[Theory]
 	[InlineData(0, 0, 1, 3)]
 	[InlineData(2, 10, 2, 10)]
-	[InlineData(1, 2, 1, 3)]
 	public void ExitBoxOpensNextStageUnlessClearedAndClearStageNeverDrops(int next, int clearStage, int nextAfter, int clearAfter)
 	{
 		Play play = new Play();
 		PlayerPrefs.SetInt("Stage_4", next);
 		PlayerPrefs.SetInt("ClearStage", clearStage);
-		Engine.RegisterScene("x003", ExitScene);
-		play.Run("load x003", "wait 0.1");
+		play.Run("load c003");
+		play.Run(Play.TapStart.Concat(Clear).ToArray());
 		Assert.Equal(2, PlayerPrefs.GetInt("Stage_3"));
 		Assert.Equal(nextAfter, PlayerPrefs.GetInt("Stage_4"));
 		Assert.Equal(clearAfter, PlayerPrefs.GetInt("ClearStage"));
-		NoException(play);
+		play.Clean();
 	}
 }

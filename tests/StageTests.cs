@@ -5,18 +5,6 @@ using Xunit;
 
 public class StageTests
 {
-	// A stage after the tap prompt: time runs.
-	static Play Started(string scene)
-	{
-		Play play = new Play(scene);
-		play.Run("wait 2", "tap TouchStart", "wait 1");
-		return play;
-	}
-
-	static void Clean(Play play)
-	{
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
-	}
 
 	static void Near(Vector3 expected, Vector3 actual)
 	{
@@ -45,13 +33,13 @@ public class StageTests
 		Near(Vector3.zero, Scale("MissionNumber"));
 		Near(new Vector3(115, 10, 0), Play.Find("SideRightUp").transform.position);
 		Assert.Null(Play.Find("TouchStart"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void TheDogWalksRunsTurnsAndWallsStopIt()
 	{
-		Play play = Started("c001");
+		Play play = Play.Started("c001");
 		GameObject dog = Play.Find("VeggieDog");
 		play.Run("move 0 1", "wait 1.5");
 		Near(new Vector3(0, 0, 2), dog.transform.position);
@@ -64,13 +52,13 @@ public class StageTests
 		play.Run("move 0 0", "tap Analog", "wait 0.5");
 		Near(Vector3.zero, dog.rigidbody.velocity);
 		Assert.False(dog.animation.IsPlaying("Run"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void HungerDrainsTheBarAVeggieRefillsItAndEmptyShowsTheHungryPanel()
 	{
-		Play play = Started("c002");
+		Play play = Play.Started("c002");
 		GameplayUI ui = Play.Get<GameplayUI>("GamePlay UI");
 		play.Run("wait 30");
 		Assert.InRange(ui.hp.localScale.x, 0.48f, 0.52f);
@@ -81,15 +69,24 @@ public class StageTests
 		Assert.Equal(0, ui.hp.localScale.x, 2);
 		Assert.Equal(1.3f, Play.Find("HungryBG").transform.localPosition.y);
 		Assert.Equal(-7, Play.Find("HungryRestart").transform.localPosition.y);
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void EveryVeggieOpensTheExitAndTheExitSavesTheClear()
 	{
-		Play play = Started("c010");
-		play.Run("move 1 0", "wait 2.5");
-		Assert.Equal(3, Play.Get<Exit>("Exit").VeggieCount);
+		Play play = Play.Started("c010");
+		Exit exit = Play.Get<Exit>("Exit");
+		play.Run("move 1 0");
+		// An eaten veggie hides at once and goes after 1 s, its sound played out.
+		play.Until(() => exit.VeggieCount == 1);
+		Assert.Equal(Vector3.zero, Scale("Veggie1"));
+		play.Run("wait 0.9");
+		Assert.NotNull(Play.Find("Veggie1"));
+		play.Run("wait 0.2");
+		Assert.Null(Play.Find("Veggie1"));
+		play.Run("wait 1");
+		Assert.Equal(3, exit.VeggieCount);
 		Assert.Null(Play.Find("Fence"));
 		Assert.True(Play.Find("ExitText").renderer.enabled);
 		Assert.True(Play.Get<ParticleEmitter>("ParticleStar").emit);
@@ -101,15 +98,16 @@ public class StageTests
 		Assert.Equal(10, PlayerPrefs.GetInt("ClearStage"));
 		Assert.InRange(PlayerPrefs.GetInt("StageClearTime10"), 3, 5);
 		Assert.Equal(1, PlayerPrefs.GetInt("Thief Dog"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void TheResultCountsTheClearTimeSavesARecordAndNextLoadsTheNextStage()
 	{
-		Play play = Started("c003");
+		Play play = Play.Started("c003");
 		play.Run("move 1 0", "wait 5", "wait 4");
 		ResultScript result = Play.Get<ResultScript>("Result");
+		Assert.InRange(result.time, 3, 5);
 		string time = string.Format("{0:00} : {1:00}", 0, result.time);
 		Assert.Equal("Clear Time    " + time, Play.Get<TextMesh>("ClearTime").text);
 		Assert.Equal("Best Time     " + time, Play.Get<TextMesh>("BestTime").text);
@@ -118,13 +116,13 @@ public class StageTests
 		Assert.Equal(0, Time.timeScale);
 		play.Run("tap ResultNext", "wait 1.5");
 		Assert.Equal("c004", Application.loadedLevelName);
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void PauseStopsTimeResumeRunsItAndRestartReloads()
 	{
-		Play play = Started("c005");
+		Play play = Play.Started("c005");
 		play.Run("tap Pause", "wait 2");
 		Assert.Equal(0, Time.timeScale);
 		Near(new Vector3(100, 0, 0), Play.Find("PausePanel").transform.position);
@@ -136,28 +134,26 @@ public class StageTests
 		Near(new Vector3(100, -100, 0), Play.Find("PausePanel").transform.position);
 		play.Run("tap Pause", "wait 1.5", "tap PauseRestart", "wait 1.5");
 		Assert.Equal(2, play.Lines.FindAll(l => l == "scene: c005").Count);
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void StageStartsHideTheBannerAndShowAVideoOnTheSecondAnInterstitialOnTheSixth()
 	{
-		Play play = new Play();
 		typeof(GameplayUI).GetField("CountLoad", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
-		// The ad manager Boot keeps.
-		Engine.RegisterScene("Ads", () => new GameObject("LunarAdmob").AddComponent<LunarAdmob>());
-		play.Host.Start("Ads");
+		// Boot keeps the ad manager.
+		Play play = new Play("Boot");
 		Assert.Contains("ads: admob hideBanner True", play.Run("load c001", "wait 2", "tap TouchStart", "wait 1").Split('\n'));
 		Assert.Contains("ads: heyzap video show default", play.Run("load c001", "wait 0.1").Split('\n'));
 		Assert.DoesNotContain("show", play.Run("load c001", "wait 0.1", "load c001", "wait 0.1", "load c001", "wait 0.1"));
 		Assert.Contains("ads: heyzap interstitial show default", play.Run("load c001", "wait 0.1").Split('\n'));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void AchievementsAreSavedAndPoppedOnceCollectionsAtTheirGoal()
 	{
-		Play play = Started("c001");
+		Play play = Play.Started("c001");
 		APController ap = Play.Get<APController>("Camera");
 		ap.UpdateAchieve("Thief Dog");
 		ap.UpdateAchieve("Thief Dog");
@@ -173,7 +169,11 @@ public class StageTests
 		Assert.Equal(2, ap.APs.Count);
 		play.Run("wait 1");
 		Assert.Equal("Thief Dog", ap.APs[0].GetComponent<APPopup>().detail.text);
-		Clean(play);
+		// The first popup goes; the next one types its name.
+		play.Run("wait 6");
+		Assert.Single(ap.APs);
+		Assert.Equal("Noob!", ap.APs[0].GetComponent<APPopup>().detail.text);
+		play.Clean();
 	}
 
 	[Fact]
@@ -186,29 +186,29 @@ public class StageTests
 		Assert.Equal(90, PlayerPrefs.GetInt("StageClearTime5"));
 		ap.UpdateClearTime(5, 60);
 		Assert.Equal(60, PlayerPrefs.GetInt("StageClearTime5"));
-		// Stages 1..49 count; each total is tried on its threshold (not earned) and one below (earned).
+		// Stages 1..50 count; each total is tried on its threshold (not earned) and one below (earned).
 		string[] names = { "Call me a snail", "Good Job!", "Legendary Speed" };
 		int[] each = { 73, 36, 24 };
 		for (int i = 0; i < 3; i++) {
 			for (int first = 1; first >= 0; first--) {
-				for (int s = 2; s < 50; s++) {
+				for (int s = 2; s <= 50; s++) {
 					PlayerPrefs.SetInt("StageClearTime" + s, each[i]);
 				}
-				PlayerPrefs.SetInt("StageClearTime1", new[] { 3600, 1800, 1200 }[i] - 48 * each[i] - 1 + first);
+				PlayerPrefs.SetInt("StageClearTime1", new[] { 3600, 1800, 1200 }[i] - 49 * each[i] - 1 + first);
 				ap.CheckClearTime();
 				Assert.Equal(1 - first, PlayerPrefs.GetInt(names[i]));
 			}
 		}
-		Clean(play);
+		play.Clean();
 	}
 
 	// The clear time is 5 s; the saved best is given.
 	static ResultScript Finish(int best)
 	{
-		Play play = Started("c001");
+		Play play = Play.Started("c001");
 		PlayerPrefs.SetInt("BestTime_c001", best);
 		play.Run("send Result StartGame", "wait 5.5", "send Result FadeIn");
-		Clean(play);
+		play.Clean();
 		return Play.Get<ResultScript>("Result");
 	}
 

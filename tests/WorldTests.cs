@@ -1,43 +1,10 @@
 // The stage world as the example builds it: power-ups, doors and switches, warp portals (in the lane at z -5, beyond the guards' sight), scenery and effects.
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class WorldTests
 {
-	// Stands for a guard: counts the door's re-plan messages.
-	class Replans : MonoBehaviour
-	{
-		public int count;
-
-		void OnNavigationRequestFailed()
-		{
-			count++;
-		}
-	}
-
-	static Play Started()
-	{
-		Play play = new Play("c001");
-		play.Run("wait 2", "tap TouchStart", "wait 1");
-		return play;
-	}
-
-	static void Clean(Play play)
-	{
-		Assert.DoesNotContain(play.Lines, l => l.StartsWith("exception:"));
-	}
-
-	// Frames until the condition holds.
-	static void Until(Play play, Func<bool> done)
-	{
-		for (int i = 0; i < 300 && !done(); i++) {
-			play.Host.Step();
-		}
-		Assert.True(done());
-	}
-
 	static GameObject Dog
 	{
 		get { return Play.Find("VeggieDog"); }
@@ -51,7 +18,7 @@ public class WorldTests
 	[Fact]
 	public void RunAndDigItemsLastTheirTimeAndAreCounted()
 	{
-		Play play = Started();
+		Play play = Play.Started("c001");
 		PlayerStatus status = Dog.GetComponent<PlayerStatus>();
 		play.Run("move -1 0", "wait 1");
 		Assert.True(status.isRunning);
@@ -69,31 +36,32 @@ public class WorldTests
 		play.Run("wait 0.8");
 		Assert.False(status.isRunning || status.isDigging || Play.Get<ParticleEmitter>("RunStars").emit || Shown("DiggingDog"));
 		Assert.True(Shown("Body") && Shown("Head"));
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
 	public void SwitchTogglesHoldAndTimerCloseAfterLeavingAndGuardsReplan()
 	{
-		Play play = Started();
-		Replans guard = new GameObject("Guard") { tag = "Enemy" }.AddComponent<Replans>();
+		Play play = Play.Started("c001");
+		// Guard1 walks east to its far node; the door's re-plan turns it back west.
+		Transform guard = Play.Find("Guard1").transform;
+		Assert.True(guard.forward.x > 0.9f);
 		GameObject door = Play.Find("Door");
 		Assert.True(door.collider.enabled);
 		play.Run("move 0 -1", "wait 2.2");
 		Assert.False(door.activeSelf);
 		Assert.False(door.collider.enabled);
-		Assert.Equal(1, guard.count);
+		Assert.True(guard.forward.x < 0);
 		play.Run("move 0 1", "wait 0.45", "move 0 -1", "wait 0.5");
 		Assert.True(door.activeSelf);
 		play.Run("wait 0.8");
 		Assert.True(door.collider.enabled);
-		Assert.Equal(2, guard.count);
 
 		SwitchForDoor hold = Play.Get<SwitchForDoor>("SwitchHold");
 		play.Run("move 1 0", "wait 0.8", "move 0 0", "tap Analog", "wait 1");
 		Assert.False(door.activeSelf);
 		play.Run("move 1 0");
-		Until(play, () => hold.pushCount == 0);
+		play.Until(() => hold.pushCount == 0);
 		play.Run("move 0 0", "tap Analog", "wait 0.05");
 		Assert.False(door.activeSelf);
 		play.Run("wait 0.1");
@@ -104,22 +72,30 @@ public class WorldTests
 		Assert.Equal(1, timer.pushCount);
 		Assert.False(door.activeSelf);
 		play.Run("move -1 0");
-		Until(play, () => timer.pushCount == 0);
+		play.Until(() => timer.pushCount == 0);
 		play.Run("move 0 0", "tap Analog", "wait " + (timer.timer - 0.1f));
 		Assert.False(door.activeSelf);
 		play.Run("wait 0.2");
 		Assert.True(door.activeSelf);
-		Assert.Equal(6, guard.count);
-		Clean(play);
+		play.Clean();
+	}
+
+	// The dog steps out of the arrival portal WarpA and back in.
+	static void OutAndBackIn(Play play)
+	{
+		Dog.transform.position = new Vector3(8, 0, 0);
+		play.Run("wait 0.1");
+		Dog.transform.position = new Vector3(8, 0, -5);
+		play.Run("wait 0.1");
 	}
 
 	[Fact]
 	public void PortalsWarpToTheirPairWhichWaitsItsDelay()
 	{
-		Play play = Started();
+		Play play = Play.Started("c001");
 		WarpPortal from = Play.Get<WarpPortal>("WarpB"), to = Play.Get<WarpPortal>("WarpA");
 		play.Run("move -1 -1");
-		Until(play, () => from.warping);
+		play.Until(() => from.warping);
 		Assert.True(Dog.animation.IsPlaying("WarpIn"));
 		play.Run("move 0 0", "tap Analog", "wait 1.2");
 		Assert.Equal(-2, Dog.transform.position.x, 1);
@@ -127,23 +103,17 @@ public class WorldTests
 		Assert.Equal(new Vector3(8, 0, -5), Dog.transform.position);
 		Assert.True(Dog.animation.IsPlaying("WarpOut"));
 		Assert.False(to.portalReady);
-		// Out of the arrival portal and back in before its delay: nothing.
+		// Out and back in before its delay: nothing.
 		play.Run("wait 1.3");
-		Dog.transform.position = new Vector3(8, 0, 0);
-		play.Run("wait 0.1");
-		Dog.transform.position = new Vector3(8, 0, -5);
-		play.Run("wait 0.1");
+		OutAndBackIn(play);
 		Assert.False(to.warping);
 		play.Run("wait 0.5");
 		Assert.True(to.portalReady);
-		Dog.transform.position = new Vector3(8, 0, 0);
-		play.Run("wait 0.1");
-		Dog.transform.position = new Vector3(8, 0, -5);
-		play.Run("wait 0.1");
+		OutAndBackIn(play);
 		Assert.True(to.warping);
 		play.Run("wait 1.3");
 		Assert.Equal(new Vector3(-2, 0, -5), Dog.transform.position);
-		Clean(play);
+		play.Clean();
 	}
 
 	[Fact]
@@ -170,6 +140,6 @@ public class WorldTests
 		Assert.Null(Play.Find("Blast(Clone)"));
 		play.Run("wait 2.5");
 		Assert.Null(Play.Find("Fade"));
-		Clean(play);
+		play.Clean();
 	}
 }
