@@ -70,8 +70,8 @@ public class EngineTests
 		Assert.Equal(fence.transform.position, GameObject.Find("ParticleStar").transform.position);
 		Assert.Null(GameObject.Find("Carrot"));
 		Assert.True(fence == null);
-		Assert.Equal(1, PlayerPrefs.GetInt("The First Taste"));
-		Assert.Equal(1, PlayerPrefs.GetInt("VegetarianismCount"));
+		Assert.Equal(1, PlayerPrefs.GetInt("The First Taste", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("VegetarianismCount", 0));
 
 		play.Run("wait 1");
 		Assert.True(mover == null);

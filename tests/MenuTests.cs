@@ -99,16 +99,16 @@ public class MenuTests
 		Assert.Equal(0.2f, GameData.sfx, 3);
 		Assert.Equal(0.8f, Camera.main.audio.volume, 3);
 		Assert.Equal(-0.07f, T("CrowBGM").localPosition.x, 2);
-		Assert.False(PlayerPrefs.HasKey("BGM_VALUE"));
+		Assert.False(PlayerPrefs.values.ContainsKey("BGM_VALUE"));
 		p.Run("tap CheckMute", "wait 0.1");
 		Assert.True(Camera.main.audio.mute);
 		Assert.True(Play.Find("MuteMark").renderer.enabled);
 		Assert.Equal(0f, GameData.bgm);
 		p.Run("tap BackOption");
-		Assert.Equal(0.8f, PlayerPrefs.GetFloat("BGM_VALUE"), 3);
-		Assert.Equal(0.2f, PlayerPrefs.GetFloat("SFX_VALUE"), 3);
-		Assert.Equal(1, PlayerPrefs.GetInt("MUTE_VALUE"));
-		Assert.Equal(new[] { 0, 1, 0 }, new[] { "BGM", "SFX", "Tutorial" }.Select(k => PlayerPrefs.GetInt(k)));
+		Assert.Equal(0.8f, PlayerPrefs.GetFloat("BGM_VALUE", 0f), 3);
+		Assert.Equal(0.2f, PlayerPrefs.GetFloat("SFX_VALUE", 0f), 3);
+		Assert.Equal(1, PlayerPrefs.GetInt("MUTE_VALUE", 0));
+		Assert.Equal(new[] { 0, 1, 0 }, new[] { "BGM", "SFX", "Tutorial" }.Select(k => PlayerPrefs.GetInt(k, 0)));
 		Clean(p);
 	}
 
@@ -195,7 +195,7 @@ public class MenuTests
 			drift |= cloud.position.x < x;
 			respawn |= cloud.position.x > x;
 			bigRespawn |= big.position.x > bx;
-			Assert.InRange(Mathf.DeltaAngle(0, tail.localEulerAngles.z), -10.01f, 10.01f);
+			Assert.InRange((tail.localEulerAngles.z + 180) % 360 - 180, -10.01f, 10.01f);
 		}
 		Assert.True(drift && respawn && bigRespawn);
 		Assert.NotEqual(Vector3.one, T("touch_to_start").localScale);
@@ -264,8 +264,8 @@ public class MenuTests
 		GameData.mute = 1;
 		Assert.Equal(0f, GameData.bgm + GameData.sfx);
 		GameData.SaveOption();
-		Assert.Equal(0.7f, PlayerPrefs.GetFloat("BGM_VALUE"));
-		Assert.Equal(0.3f, PlayerPrefs.GetFloat("SFX_VALUE"));
+		Assert.Equal(0.7f, PlayerPrefs.GetFloat("BGM_VALUE", 0f));
+		Assert.Equal(0.3f, PlayerPrefs.GetFloat("SFX_VALUE", 0f));
 		GameData.mute = 0;
 		Assert.Equal(0.7f, GameData.bgm);
 		Clean(p);

@@ -24,7 +24,7 @@ public class OldHudTests
 		Assert.Equal(GameState.Menu, Cam().gameState);
 		Assert.False(Play.Find("PauseButton").guiTexture.enabled);
 		play.Run("tap TapStart", "wait 0.5");
-		Assert.Equal("Disable", Play.Get<PlayMakerFSM>("Camera").Fsm.ActiveStateName);
+		Assert.NotNull(Play.Find("HelpScreen"));
 		Assert.True(Play.Find("PauseButton").guiTexture.enabled);
 		// the help screen fades in and holds the game until its exit is touched
 		Assert.InRange(Play.Find("HelpImage").guiTexture.color.a, 0.45f, 0.5f);

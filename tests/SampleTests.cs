@@ -66,7 +66,7 @@ public class SampleTests
 		Assert.Equal(45, FieldOfViewHelper.ContAngle(fwd, new Vector3(1, 0, 1), up), 3);
 		Assert.Equal(315, FieldOfViewHelper.ContAngle(fwd, new Vector3(-1, 0, 1), up), 3);
 		Assert.Equal(-45, FieldOfViewHelper.ContAngle180(fwd, new Vector3(-1, 0, 1), up), 3);
-		Assert.Equal(-120, FieldOfViewHelper.ContAngle180(fwd, new Vector3(-Mathf.Sqrt(3), 0, -1), up), 3);
+		Assert.Equal(-120, FieldOfViewHelper.ContAngle180(fwd, new Vector3(-(float)System.Math.Sqrt(3), 0, -1), up), 3);
 		float nearEdge = FieldOfViewHelper.ContAngle(fwd, Quaternion.AngleAxis(-0.01f, up) * fwd, up);
 		Assert.InRange(nearEdge, -0.02f, 0f);
 	}

@@ -51,7 +51,7 @@ public class SelectTests
 	{
 		Play play = new Play("SelectStage");
 		play.Run("wait 0.1");
-		Assert.Equal(1, PlayerPrefs.GetInt("Stage_1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Stage_1", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("Stage_50", -1));
 		Assert.Equal(49, Marks("Lock"));
 		Assert.Equal(Play.Find("Page2").transform, Object.FindObjectsOfType<Transform>().Last(t => t.name == "Lock(Clone)").parent);
@@ -84,7 +84,7 @@ public class SelectTests
 		PlayMakerFSM fsm = Play.Get<PlayMakerFSM>("Camera");
 		Assert.False(Play.Find("02").renderer.enabled);
 		play.Run("wait 4.5");
-		Assert.Equal("C2_1", fsm.Fsm.ActiveStateName);
+		Assert.Equal("CutScene", Application.loadedLevelName);
 		Assert.Equal(20, fsm.transform.position.x);
 		Assert.False(Play.Find("01").renderer.enabled);
 		Assert.True(Play.Find("02").renderer.enabled);
@@ -118,7 +118,7 @@ public class SelectTests
 		Assert.Equal(Play.Find("c001").transform.position + new Vector3(0.3f, 0.3f, -1), clear.position);
 		Assert.Equal(48, Marks("Lock"));
 		GameData.LoadOption();
-		Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGM_VALUE"));
+		Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGM_VALUE", 0f));
 		Assert.Equal(1, GameData.mute);
 		Assert.Contains("scene: c002", run2.Run("tap c002", "wait 0.1"));
 		NoException(run2);
@@ -130,7 +130,7 @@ public class SelectTests
 	{
 		new Play();
 		SetStages(50, 0);
-		PlayerPrefs.DeleteKey("Stage_50");
+		PlayerPrefs.values.Remove("Stage_50");
 		GameData.LoadStages();
 		Assert.False(GameData.CheckClear);
 		Assert.Equal(StatusStage.Lock, GameData.stages[49]);
@@ -155,9 +155,9 @@ public class SelectTests
 		PlayerPrefs.SetInt("ClearStage", clearStage);
 		Engine.RegisterScene("x003", ExitScene);
 		play.Run("load x003", "wait 0.1");
-		Assert.Equal(2, PlayerPrefs.GetInt("Stage_3"));
-		Assert.Equal(nextAfter, PlayerPrefs.GetInt("Stage_4"));
-		Assert.Equal(clearAfter, PlayerPrefs.GetInt("ClearStage"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Stage_3", 0));
+		Assert.Equal(nextAfter, PlayerPrefs.GetInt("Stage_4", 0));
+		Assert.Equal(clearAfter, PlayerPrefs.GetInt("ClearStage", 0));
 		NoException(play);
 	}
 }

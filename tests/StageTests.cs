@@ -96,11 +96,11 @@ public class StageTests
 		Assert.True(Play.Find("Collision").collider.isTrigger);
 		play.Run("wait 2");
 		Assert.True(Play.Get<ExitBox>("ExitBox").isExiting);
-		Assert.Equal(2, PlayerPrefs.GetInt("Stage_10"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Stage_11"));
-		Assert.Equal(10, PlayerPrefs.GetInt("ClearStage"));
-		Assert.InRange(PlayerPrefs.GetInt("StageClearTime10"), 3, 5);
-		Assert.Equal(1, PlayerPrefs.GetInt("Thief Dog"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Stage_10", 0));
+		Assert.Equal(1, PlayerPrefs.GetInt("Stage_11", 0));
+		Assert.Equal(10, PlayerPrefs.GetInt("ClearStage", 0));
+		Assert.InRange(PlayerPrefs.GetInt("StageClearTime10", 0), 3, 5);
+		Assert.Equal(1, PlayerPrefs.GetInt("Thief Dog", 0));
 		Clean(play);
 	}
 
@@ -113,7 +113,7 @@ public class StageTests
 		string time = string.Format("{0:00} : {1:00}", 0, result.time);
 		Assert.Equal("Clear Time    " + time, Play.Get<TextMesh>("ClearTime").text);
 		Assert.Equal("Best Time     " + time, Play.Get<TextMesh>("BestTime").text);
-		Assert.Equal(result.time, PlayerPrefs.GetInt("BestTime_c003"));
+		Assert.Equal(result.time, PlayerPrefs.GetInt("BestTime_c003", 0));
 		Near(Vector3.one, Scale("NewRecord"));
 		Assert.Equal(0, Time.timeScale);
 		play.Run("tap ResultNext", "wait 1.5");
@@ -161,15 +161,15 @@ public class StageTests
 		APController ap = Play.Get<APController>("Camera");
 		ap.UpdateAchieve("Thief Dog");
 		ap.UpdateAchieve("Thief Dog");
-		Assert.Equal(1, PlayerPrefs.GetInt("Thief Dog"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Thief Dog", 0));
 		Assert.Single(ap.APs);
 		ap.UpdateAchieve("Noob!");
 		ap.UpdateAchieve("Noob!");
-		Assert.Equal(0, PlayerPrefs.GetInt("Noob!"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Noob!", 0));
 		ap.UpdateAchieve("Noob!");
 		ap.UpdateAchieve("Noob!");
-		Assert.Equal(1, PlayerPrefs.GetInt("Noob!"));
-		Assert.Equal(4, PlayerPrefs.GetInt("Noob!Count"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Noob!", 0));
+		Assert.Equal(4, PlayerPrefs.GetInt("Noob!Count", 0));
 		Assert.Equal(2, ap.APs.Count);
 		play.Run("wait 1");
 		Assert.Equal("Thief Dog", ap.APs[0].GetComponent<APPopup>().detail.text);
@@ -183,9 +183,9 @@ public class StageTests
 		APController ap = Play.Get<APController>("Camera");
 		ap.UpdateClearTime(5, 90);
 		ap.UpdateClearTime(5, 100);
-		Assert.Equal(90, PlayerPrefs.GetInt("StageClearTime5"));
+		Assert.Equal(90, PlayerPrefs.GetInt("StageClearTime5", 0));
 		ap.UpdateClearTime(5, 60);
-		Assert.Equal(60, PlayerPrefs.GetInt("StageClearTime5"));
+		Assert.Equal(60, PlayerPrefs.GetInt("StageClearTime5", 0));
 		// Stages 1..49 count; each total is tried on its threshold (not earned) and one below (earned).
 		string[] names = { "Call me a snail", "Good Job!", "Legendary Speed" };
 		int[] each = { 73, 36, 24 };
@@ -196,7 +196,7 @@ public class StageTests
 				}
 				PlayerPrefs.SetInt("StageClearTime1", new[] { 3600, 1800, 1200 }[i] - 48 * each[i] - 1 + first);
 				ap.CheckClearTime();
-				Assert.Equal(1 - first, PlayerPrefs.GetInt(names[i]));
+				Assert.Equal(1 - first, PlayerPrefs.GetInt(names[i], 0));
 			}
 		}
 		Clean(play);
@@ -218,9 +218,9 @@ public class StageTests
 		ResultScript tie = Finish(5);
 		Assert.Equal(5, tie.time);
 		Assert.False(tie.isHiScore);
-		Assert.Equal(5, PlayerPrefs.GetInt("BestTime_c001"));
+		Assert.Equal(5, PlayerPrefs.GetInt("BestTime_c001", 0));
 		ResultScript better = Finish(6);
 		Assert.True(better.isHiScore);
-		Assert.Equal(5, PlayerPrefs.GetInt("BestTime_c001"));
+		Assert.Equal(5, PlayerPrefs.GetInt("BestTime_c001", 0));
 	}
 }

@@ -57,12 +57,12 @@ public class WorldTests
 		Assert.True(status.isRunning);
 		Assert.True(Play.Get<ParticleEmitter>("RunStars").emit);
 		Assert.Contains(UnityEngine.Object.FindObjectsOfType<ParticleEmitter>(), e => e.name == "GetEffect(Clone)" && e.emit);
-		Assert.Equal(1, PlayerPrefs.GetInt("Lightning PawCount"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Lightning PawCount", 0));
 		play.Run("move 0 1", "wait 0.7");
 		Assert.True(status.isDigging);
 		Assert.True(Shown("DiggingDog"));
 		Assert.False(Shown("Body") || Shown("Head"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Diggy DogCount"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Diggy DogCount", 0));
 		Assert.Null(Play.Find("ItemRun"));
 		play.Run("wait 3.8");
 		Assert.True(status.isDigging);
@@ -80,35 +80,35 @@ public class WorldTests
 		GameObject door = Play.Find("Door");
 		Assert.True(door.collider.enabled);
 		play.Run("move 0 -1", "wait 2.2");
-		Assert.False(door.activeSelf);
+		Assert.False(door.activeInHierarchy);
 		Assert.False(door.collider.enabled);
 		Assert.Equal(1, guard.count);
 		play.Run("move 0 1", "wait 0.45", "move 0 -1", "wait 0.5");
-		Assert.True(door.activeSelf);
+		Assert.True(door.activeInHierarchy);
 		play.Run("wait 0.8");
 		Assert.True(door.collider.enabled);
 		Assert.Equal(2, guard.count);
 
 		SwitchForDoor hold = Play.Get<SwitchForDoor>("SwitchHold");
 		play.Run("move 1 0", "wait 0.8", "move 0 0", "tap Analog", "wait 1");
-		Assert.False(door.activeSelf);
+		Assert.False(door.activeInHierarchy);
 		play.Run("move 1 0");
 		Until(play, () => hold.pushCount == 0);
 		play.Run("move 0 0", "tap Analog", "wait 0.05");
-		Assert.False(door.activeSelf);
+		Assert.False(door.activeInHierarchy);
 		play.Run("wait 0.1");
-		Assert.True(door.activeSelf);
+		Assert.True(door.activeInHierarchy);
 
 		SwitchForDoor timer = Play.Get<SwitchForDoor>("SwitchTimer");
 		play.Run("wait 1", "move 1 0", "wait 0.5", "move 0 0", "tap Analog", "wait 1");
 		Assert.Equal(1, timer.pushCount);
-		Assert.False(door.activeSelf);
+		Assert.False(door.activeInHierarchy);
 		play.Run("move -1 0");
 		Until(play, () => timer.pushCount == 0);
 		play.Run("move 0 0", "tap Analog", "wait " + (timer.timer - 0.1f));
-		Assert.False(door.activeSelf);
+		Assert.False(door.activeInHierarchy);
 		play.Run("wait 0.2");
-		Assert.True(door.activeSelf);
+		Assert.True(door.activeInHierarchy);
 		Assert.Equal(6, guard.count);
 		Clean(play);
 	}

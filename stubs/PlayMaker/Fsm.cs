@@ -4,24 +4,21 @@ using System.Collections.Generic;
 
 public class Fsm
 {
-	readonly Dictionary<string, KeyValuePair<string, Action>> events = new Dictionary<string, KeyValuePair<string, Action>>();
+	readonly Dictionary<string, Action> events = new Dictionary<string, Action>();
 
-	public string ActiveStateName { get; private set; } = "";
-
-	// Scene setup: the event eventName moves to the state stateName and runs action (may be null).
+	// Scene setup: the event eventName moves to the state stateName (only named, not kept) and runs action (may be null).
 	public void AddEvent(string eventName, string stateName, Action action)
 	{
-		events[eventName] = new KeyValuePair<string, Action>(stateName, action);
+		events[eventName] = action;
 	}
 
 	// An event the graph doesn't have does nothing.
 	public void Event(string eventName)
 	{
-		KeyValuePair<string, Action> e;
-		if (events.TryGetValue(eventName, out e)) {
-			ActiveStateName = e.Key;
-			if (e.Value != null) {
-				e.Value();
+		Action action;
+		if (events.TryGetValue(eventName, out action)) {
+			if (action != null) {
+				action();
 			}
 		}
 	}

@@ -82,15 +82,6 @@ namespace UnityEngine
 			states.ForEach(Rewind);
 		}
 
-		public void Stop(string name)
-		{
-			AutoPlay();
-			AnimationState state = this[name];
-			if (state != null) {
-				Rewind(state);
-			}
-		}
-
 		static void Rewind(AnimationState s)
 		{
 			s.playing = false;

@@ -9,10 +9,6 @@ namespace UnityEngine
 		List<AnimationEvent> eventList = new List<AnimationEvent>();
 		public WrapMode wrapMode;
 
-		public AnimationClip()
-		{
-		}
-
 		/// <summary>Stand-in only: Unity takes the length from the clip's curves.</summary>
 		public AnimationClip(string name, float length)
 		{

@@ -5,25 +5,13 @@ namespace UnityEngine
 	{
 		public float time;
 		public string functionName;
-		string stringValue;
 		float floatValue;
-		int intValue;
 		// The parameter last set is the one sent; none set sends none.
 		internal object argument;
-
-		public string stringParameter {
-			get { return stringValue; }
-			set { stringValue = value; argument = value; }
-		}
 
 		public float floatParameter {
 			get { return floatValue; }
 			set { floatValue = value; argument = value; }
-		}
-
-		public int intParameter {
-			get { return intValue; }
-			set { intValue = value; argument = value; }
 		}
 	}
 }

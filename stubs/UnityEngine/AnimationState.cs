@@ -6,7 +6,6 @@ namespace UnityEngine
 		public float time;
 		public float speed = 1;
 		public int layer;
-		public float weight = 1;
 		public WrapMode wrapMode;
 		internal bool playing;
 		// Set by Play: the first step also fires events lying on the start time.
@@ -31,11 +30,6 @@ namespace UnityEngine
 
 		public float length {
 			get { return stateClip.length; }
-		}
-
-		public float normalizedTime {
-			get { return length > 0 ? time / length : 0; }
-			set { time = value * length; }
 		}
 
 		public bool enabled {

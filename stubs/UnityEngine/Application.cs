@@ -29,12 +29,6 @@ namespace UnityEngine
 			LoadLevel(index);
 		}
 
-		public static AsyncOperation LoadLevelAsync(int index)
-		{
-			LoadLevel(index);
-			return new AsyncOperation();
-		}
-
 		public static AsyncOperation LoadLevelAsync(string name)
 		{
 			LoadLevel(name);

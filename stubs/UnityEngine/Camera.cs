@@ -7,7 +7,6 @@ namespace UnityEngine
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);

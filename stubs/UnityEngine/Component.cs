@@ -24,17 +24,9 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return go.GetComponentsInChildren<T>(includeInactive); }
-		public void SendMessage(string methodName) { go.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { go.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { go.SendMessage(methodName, value, options); }
 		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName); }
-		public void BroadcastMessage(string methodName, object parameter) { go.BroadcastMessage(methodName, parameter); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { go.BroadcastMessage(methodName, parameter, options); }
 
 		public Animation animation { get { return go.animation; } }
 		public AudioSource audio { get { return go.audio; } }
@@ -44,7 +36,6 @@ namespace UnityEngine
 		public GUITexture guiTexture { get { return go.guiTexture; } }
 		public GUIText guiText { get { return go.guiText; } }
 		public ParticleEmitter particleEmitter { get { return go.particleEmitter; } }
-		public Camera camera { get { return go.camera; } }
 
 		/// <summary>Called right after AddComponent created the component, before Awake.</summary>
 		internal virtual void OnAdded()

@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		public Rect pixelInset;
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
-		public Texture texture;
 
 		/// <summary>As Unity: the transform's x, y (viewport) and scale (centred) times the screen size, plus the inset.</summary>
 		public Rect GetScreenRect()

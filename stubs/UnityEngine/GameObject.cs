@@ -13,10 +13,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -38,10 +34,6 @@ namespace UnityEngine
 
 		public GameObject gameObject {
 			get { return this; }
-		}
-
-		public bool activeSelf {
-			get { return activeSelfFlag; }
 		}
 
 		public bool activeInHierarchy {
@@ -77,7 +69,7 @@ namespace UnityEngine
 		public Component AddComponent(Type type)
 		{
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true)) {
-				foreach (Type needed in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 }) {
+				foreach (Type needed in new Type[] { req.m_Type0, req.m_Type2 }) {
 					if (needed != null && GetComponent(needed) == null) {
 						AddComponent(needed);
 					}
@@ -200,11 +192,6 @@ namespace UnityEngine
 		public void BroadcastMessage(string methodName)
 		{
 			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
 		}
 
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)

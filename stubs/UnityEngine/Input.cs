@@ -9,22 +9,19 @@ namespace UnityEngine
 		static Vector2 mouse;
 		static bool held, down, up, touching;
 		static TouchPhase phase;
-		static Vector2 delta;
 		static HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
 		static float axisX, axisY;
 
 		public static Vector3 mousePosition { get { return mouse; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
-		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
 
 		public static Touch[] touches {
-			get { return touching ? new[] { new Touch { fingerId = 0, position = mouse, deltaPosition = delta, phase = phase } } : new Touch[0]; }
+			get { return touching ? new[] { new Touch { fingerId = 0, position = mouse, phase = phase } } : new Touch[0]; }
 		}
 		public static int touchCount { get { return touching ? 1 : 0; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 
-		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 
@@ -43,7 +40,6 @@ namespace UnityEngine
 		public static void SetMouse(Vector2 position)
 		{
 			if (touching && phase != TouchPhase.Ended) {
-				delta += position - mouse;
 				if (phase == TouchPhase.Stationary && position != mouse) {
 					phase = TouchPhase.Moved;
 				}
@@ -59,7 +55,6 @@ namespace UnityEngine
 			}
 			held = down = touching = true;
 			phase = TouchPhase.Began;
-			delta = Vector2.zero;
 		}
 
 		/// <summary>Stand-in: releases the left button; the touch ends.</summary>
@@ -98,7 +93,7 @@ namespace UnityEngine
 		/// <summary>No button, key, touch or axis held: a fresh start.</summary>
 		internal static void Reset()
 		{
-			mouse = delta = Vector2.zero;
+			mouse = Vector2.zero;
 			held = down = up = touching = false;
 			keys.Clear();
 			EndFrame();
@@ -113,7 +108,6 @@ namespace UnityEngine
 			if (touching) {
 				touching = phase != TouchPhase.Ended;
 				phase = TouchPhase.Stationary;
-				delta = Vector2.zero;
 			}
 		}
 	}

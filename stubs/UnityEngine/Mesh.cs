@@ -1,4 +1,4 @@
-// Stand-in for Unity's engine: a mesh's vertex data and bounds (nothing is drawn).
+// Stand-in for Unity's engine: a mesh's vertex data (nothing is drawn).
 namespace UnityEngine
 {
 	public sealed class Mesh : Object
@@ -7,7 +7,6 @@ namespace UnityEngine
 		Vector2[] uvs = new Vector2[0];
 		Color[] cols = new Color[0];
 		int[] tris = new int[0];
-		Bounds box;
 
 		// Like Unity, the arrays are copied in and out.
 		public Vector3[] vertices {
@@ -30,22 +29,8 @@ namespace UnityEngine
 			set { tris = (int[])value.Clone(); }
 		}
 
-		public Bounds bounds {
-			get { return box; }
-		}
-
 		public void RecalculateBounds()
 		{
-			if (verts.Length == 0) {
-				box = new Bounds(Vector3.zero, Vector3.zero);
-				return;
-			}
-			Vector3 min = verts[0], max = verts[0];
-			foreach (Vector3 v in verts) {
-				min = new Vector3(Mathf.Min(min.x, v.x), Mathf.Min(min.y, v.y), Mathf.Min(min.z, v.z));
-				max = new Vector3(Mathf.Max(max.x, v.x), Mathf.Max(max.y, v.y), Mathf.Max(max.z, v.z));
-			}
-			box.SetMinMax(min, max);
 		}
 
 		internal Mesh Copy()

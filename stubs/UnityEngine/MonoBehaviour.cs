@@ -16,11 +16,6 @@ namespace UnityEngine
 			return Engine.StartCoroutine(this, routine);
 		}
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return Engine.StartCoroutine(this, (IEnumerator)Engine.Invoke(this, methodName, null, false));
-		}
-
 		public void StopAllCoroutines()
 		{
 			Engine.StopCoroutines(this);

@@ -80,11 +80,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DestroyObject(Object obj)
-		{
-			Destroy(obj, 0);
-		}
-
 		public static void DestroyObject(Object obj, float t)
 		{
 			Destroy(obj, t);

@@ -16,14 +16,10 @@ namespace UnityEngine
 			return values.TryGetValue(key, out value) && value is T ? (T)value : defaultValue;
 		}
 
-		public static int GetInt(string key) { return Get(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		/// <summary>Writes the preferences to FilePath, when the host named one.</summary>
 		public static void Save()
 		{

@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public struct Quaternion
 	{
-		public const float kEpsilon = 1E-06f;
 		public float x;
 		public float y;
 		public float z;
@@ -141,35 +140,6 @@ namespace UnityEngine
 			t = Mathf.Clamp01(t);
 			if (Dot(from, to) < 0f) to = new Quaternion(-to.x, -to.y, -to.z, -to.w);
 			return Normalize(new Quaternion(from.x + t * (to.x - from.x), from.y + t * (to.y - from.y), from.z + t * (to.z - from.z), from.w + t * (to.w - from.w)));
-		}
-
-		public static Quaternion Slerp(Quaternion from, Quaternion to, float t) { return SlerpUnclamped(from, to, Mathf.Clamp01(t)); }
-
-		static Quaternion SlerpUnclamped(Quaternion from, Quaternion to, float t)
-		{
-			float dot = Dot(from, to);
-			if (dot < 0f)
-			{
-				dot = -dot;
-				to = new Quaternion(-to.x, -to.y, -to.z, -to.w);
-			}
-			if (dot >= 0.95f) return Normalize(new Quaternion(from.x + t * (to.x - from.x), from.y + t * (to.y - from.y), from.z + t * (to.z - from.z), from.w + t * (to.w - from.w)));
-			double angle = Math.Acos(dot);
-			float div = (float)(1.0 / Math.Sin(angle)), st = (float)Math.Sin(angle * t), sot = (float)Math.Sin(angle * (1f - t));
-			return new Quaternion((from.x * sot + to.x * st) * div, (from.y * sot + to.y * st) * div, (from.z * sot + to.z * st) * div, (from.w * sot + to.w * st) * div);
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float num = Angle(from, to);
-			if (num == 0f) return to;
-			return SlerpUnclamped(from, to, Mathf.Min(1f, maxDegreesDelta / num));
-		}
-
-		// Degrees, 0..180.
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			return (float)Math.Acos(Mathf.Min(Mathf.Abs(Dot(a, b)), 1f)) * 2f * Mathf.Rad2Deg;
 		}
 
 		public static Quaternion Inverse(Quaternion rotation) { return new Quaternion(-rotation.x, -rotation.y, -rotation.z, rotation.w); }

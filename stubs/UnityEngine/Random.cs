@@ -3,11 +3,7 @@ namespace UnityEngine
 {
 	public sealed class Random
 	{
-		static int s_Seed = System.Environment.TickCount;
-		static System.Random rng = new System.Random(s_Seed);
-
-		// Setting it restarts the sequence, for repeatable runs.
-		public static int seed { get { return s_Seed; } set { s_Seed = value; rng = new System.Random(value); } }
+		static System.Random rng = new System.Random(System.Environment.TickCount);
 
 		// 0..1, both ends included.
 		public static float value { get { return rng.Next(0x1000001) / 16777216f; } }

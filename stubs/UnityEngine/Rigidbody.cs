@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity { get; set; }
 		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
 		public float mass { get; set; } = 1;
 
 		/// <summary>A force over one fixed step (ForceMode.Force).</summary>

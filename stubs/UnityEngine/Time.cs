@@ -6,7 +6,6 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float time;
 		public static float unscaledDeltaTime;
-		public static float realtimeSinceStartup;
 		public static int frameCount;
 		public static float fixedDeltaTime = 0.02f;
 		internal static bool inFixedStep;
@@ -19,7 +18,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			timeScale = 1;
-			time = unscaledDeltaTime = realtimeSinceStartup = frameDelta = 0;
+			time = unscaledDeltaTime = frameDelta = 0;
 			frameCount = 0;
 		}
 
@@ -27,7 +26,6 @@ namespace UnityEngine
 		{
 			frameCount++;
 			unscaledDeltaTime = realSeconds;
-			realtimeSinceStartup += realSeconds;
 			frameDelta = realSeconds * timeScale;
 			time += frameDelta;
 		}

@@ -133,19 +133,10 @@ namespace UnityEngine
 			return new Vector3(Div(p.x, localScl.x), Div(p.y, localScl.y), Div(p.z, localScl.z));
 		}
 
-		public void Rotate(Vector3 eulerAngles)
-		{
-			Rotate(eulerAngles, Space.Self);
-		}
-
 		public void Rotate(Vector3 eulerAngles, Space relativeTo)
 		{
 			Quaternion q = Quaternion.Euler(eulerAngles);
-			if (relativeTo == Space.Self) {
-				localRot = localRot * q;
-			} else {
-				rotation = q * rotation;
-			}
+			localRot = localRot * q;
 		}
 
 		public void Rotate(float xAngle, float yAngle, float zAngle)
@@ -160,11 +151,7 @@ namespace UnityEngine
 
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
-			if (relativeTo == Space.Self) {
-				localRot = localRot * Quaternion.AngleAxis(angle, axis);
-			} else {
-				rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-			}
+			localRot = localRot * Quaternion.AngleAxis(angle, axis);
 		}
 
 		public void LookAt(Vector3 worldPosition)

@@ -5,7 +5,6 @@ namespace UnityEngine
 	{
 		Default = 0,
 		Once = 1,
-		Clamp = 1,
 		Loop = 2,
 		ClampForever = 8
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTweenEvent : MonoBehaviour
 {
-	public enum TweenType { MoveTo, ScaleTo, RotateTo, RotateAdd, ValueTo, AudioTo, ShakeScale }
+	public enum TweenType { MoveTo, ScaleTo, RotateAdd }
 
 	public string tweenName = "";
 	public bool playAutomatically;
@@ -19,16 +19,11 @@ public class iTweenEvent : MonoBehaviour
 		}
 	}
 
-	static readonly string[] kinds = { "move", "scale", "rotate", "rotate", "value", "audio", "shake" };
+	static readonly string[] kinds = { "move", "scale", "rotate" };
 
 	public void Play()
 	{
 		iTween.Launch(gameObject, kinds[(int)type], type == TweenType.RotateAdd ? "add" : "to", Values);
-	}
-
-	public void Stop()
-	{
-		iTween.Stop(gameObject, kinds[(int)type]);
 	}
 
 	public static iTweenEvent GetEvent(GameObject obj, string name)
