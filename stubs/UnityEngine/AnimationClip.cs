@@ -16,11 +16,11 @@ namespace UnityEngine
 			clipLength = length;
 		}
 
-		public float length {
+		internal float length {
 			get { return clipLength; }
 		}
 
-		public AnimationEvent[] events {
+		internal AnimationEvent[] events {
 			get { return eventList.ToArray(); }
 		}
 

@@ -20,11 +20,11 @@ namespace UnityEngine
 			wrapMode = clip.wrapMode;
 		}
 
-		public string name {
+		internal string name {
 			get { return stateName; }
 		}
 
-		public AnimationClip clip {
+		internal AnimationClip clip {
 			get { return stateClip; }
 		}
 
@@ -32,7 +32,7 @@ namespace UnityEngine
 			get { return stateClip.length; }
 		}
 
-		public bool enabled {
+		internal bool enabled {
 			get { return playing; }
 			set {
 				if (value && !playing) {

@@ -6,20 +6,20 @@ namespace UnityEngine
 		Vector3 m_Center;
 		Vector3 m_Extents;
 
-		public Bounds(Vector3 center, Vector3 size) { m_Center = center; m_Extents = size * 0.5f; }
+		internal Bounds(Vector3 center, Vector3 size) { m_Center = center; m_Extents = size * 0.5f; }
 
 		public Vector3 center { get { return m_Center; } set { m_Center = value; } }
-		public Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
-		public Vector3 min { get { return m_Center - m_Extents; } set { SetMinMax(value, max); } }
-		public Vector3 max { get { return m_Center + m_Extents; } set { SetMinMax(min, value); } }
+		internal Vector3 extents { get { return m_Extents; } set { m_Extents = value; } }
+		internal Vector3 min { get { return m_Center - m_Extents; } set { SetMinMax(value, max); } }
+		internal Vector3 max { get { return m_Center + m_Extents; } set { SetMinMax(min, value); } }
 
-		public void SetMinMax(Vector3 min, Vector3 max)
+		internal void SetMinMax(Vector3 min, Vector3 max)
 		{
 			m_Extents = (max - min) * 0.5f;
 			m_Center = min + m_Extents;
 		}
 
-		public bool Intersects(Bounds bounds)
+		internal bool Intersects(Bounds bounds)
 		{
 			Vector3 lo = min, hi = max, blo = bounds.min, bhi = bounds.max;
 			return lo.x <= bhi.x && hi.x >= blo.x && lo.y <= bhi.y && hi.y >= blo.y && lo.z <= bhi.z && hi.z >= blo.z;

@@ -3,8 +3,8 @@ namespace UnityEngine
 {
 	public class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
+		internal Vector3 center { get; set; }
+		public Vector3 size { internal get; set; } = Vector3.one;
 
 		public override Bounds bounds {
 			get {

@@ -3,10 +3,10 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public float fieldOfView { get; set; } = 60;
-		public bool orthographic { get; set; }
-		public float orthographicSize { get; set; } = 5;
-		public float nearClipPlane { get; set; } = 0.3f;
+		public float fieldOfView { internal get; set; } = 60;
+		public bool orthographic { internal get; set; }
+		public float orthographicSize { internal get; set; } = 5;
+		internal float nearClipPlane { get; set; } = 0.3f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
 		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);

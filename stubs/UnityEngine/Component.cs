@@ -25,7 +25,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public T GetComponentInChildren<T>() where T : Component { return go.GetComponentInChildren<T>(); }
-		public void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
+		internal void SendMessage(string methodName, SendMessageOptions options) { go.SendMessage(methodName, options); }
 		public void BroadcastMessage(string methodName) { go.BroadcastMessage(methodName); }
 
 		public Animation animation { get { return go.animation; } }

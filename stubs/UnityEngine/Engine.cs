@@ -65,7 +65,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>SendMessage that needs no receiver.</summary>
-		public static void Call(GameObject go, string method, object arg)
+		internal static void Call(GameObject go, string method, object arg)
 		{
 			Send(go, method, arg);
 		}

@@ -66,10 +66,10 @@ namespace UnityEngine
 			return (T)AddComponent(typeof(T));
 		}
 
-		public Component AddComponent(Type type)
+		internal Component AddComponent(Type type)
 		{
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true)) {
-				foreach (Type needed in new Type[] { req.m_Type0, req.m_Type2 }) {
+				foreach (Type needed in new Type[] { req.m_Type0 }) {
 					if (needed != null && GetComponent(needed) == null) {
 						AddComponent(needed);
 					}
@@ -114,7 +114,7 @@ namespace UnityEngine
 			return (T)GetComponentInChildren(typeof(T));
 		}
 
-		public Component GetComponentInChildren(Type type)
+		internal Component GetComponentInChildren(Type type)
 		{
 			if (!activeInHierarchy && !prefab) {
 				return null;
@@ -137,7 +137,7 @@ namespace UnityEngine
 			return GetComponentsInChildren<T>(false);
 		}
 
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
+		internal T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
 		{
 			List<T> found = new List<T>();
 			CollectInChildren(found, includeInactive);
@@ -165,12 +165,12 @@ namespace UnityEngine
 			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		}
 
-		public void SendMessage(string methodName, SendMessageOptions options)
+		internal void SendMessage(string methodName, SendMessageOptions options)
 		{
 			SendMessage(methodName, null, options);
 		}
 
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
+		internal void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!Engine.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver) {
 				Engine.Print("error: SendMessage " + methodName + " has no receiver!");
@@ -189,12 +189,12 @@ namespace UnityEngine
 			}
 		}
 
-		public void BroadcastMessage(string methodName)
+		internal void BroadcastMessage(string methodName)
 		{
 			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		}
 
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+		internal void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
 		{
 			if (!Broadcast(methodName, parameter) && options == SendMessageOptions.RequireReceiver) {
 				Engine.Print("error: BroadcastMessage " + methodName + " has no receiver!");

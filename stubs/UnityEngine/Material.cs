@@ -12,7 +12,7 @@ namespace UnityEngine
 			this.shader = shader;
 		}
 
-		public Material(Material source)
+		internal Material(Material source)
 		{
 			name = source.name;
 			color = source.color;

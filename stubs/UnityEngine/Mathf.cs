@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public struct Mathf
 	{
-		public const float PI = 3.14159274f;
+		internal const float PI = 3.14159274f;
 		public const float Deg2Rad = 0.0174532924f;
 		public const float Rad2Deg = 57.29578f;
 
@@ -22,7 +22,7 @@ namespace UnityEngine
 			return value;
 		}
 
-		public static float Clamp01(float value) { return value < 0f ? 0f : (value > 1f ? 1f : value); }
+		internal static float Clamp01(float value) { return value < 0f ? 0f : (value > 1f ? 1f : value); }
 
 		public static float Lerp(float from, float to, float t) { return from + (to - from) * Clamp01(t); }
 

@@ -93,7 +93,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static Object[] FindObjectsOfType(Type type)
+		internal static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
 			foreach (GameObject go in Engine.Objects.ToArray()) {

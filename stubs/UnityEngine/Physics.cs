@@ -6,7 +6,7 @@ namespace UnityEngine
 {
 	public static class Physics
 	{
-		public const int DefaultRaycastLayers = -5;
+		internal const int DefaultRaycastLayers = -5;
 		const float Skin = 1e-4f;
 
 		// Overlapping trigger pairs of the last step.

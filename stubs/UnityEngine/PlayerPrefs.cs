@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public static class PlayerPrefs
 	{
-		public static string FilePath;
+		internal static string FilePath;
 		public static SortedDictionary<string, object> values = new SortedDictionary<string, object>();
 
 		static T Get<T>(string key, T defaultValue)

@@ -6,7 +6,7 @@ namespace UnityEngine
 		static System.Random rng = new System.Random(System.Environment.TickCount);
 
 		// 0..1, both ends included.
-		public static float value { get { return rng.Next(0x1000001) / 16777216f; } }
+		internal static float value { get { return rng.Next(0x1000001) / 16777216f; } }
 
 		// min..max, both ends included.
 		public static float Range(float min, float max) { return min + (max - min) * value; }

@@ -3,9 +3,9 @@ namespace UnityEngine
 {
 	public struct RaycastHit
 	{
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
+		public Vector3 point { get; internal set; }
+		internal Vector3 normal { get; set; }
+		internal float distance { get; set; }
 		public Collider collider { get; internal set; }
 	}
 }

@@ -16,12 +16,12 @@ namespace UnityEngine
 		public float height { get { return m_Height; } set { m_Height = value; } }
 
 		// Setting a min edge keeps the max edge in place; setting a max edge changes the size.
-		public float xMin { get { return m_XMin; } set { float xmax = xMax; m_XMin = value; m_Width = xmax - m_XMin; } }
-		public float yMin { get { return m_YMin; } set { float ymax = yMax; m_YMin = value; m_Height = ymax - m_YMin; } }
-		public float xMax { get { return m_Width + m_XMin; } set { m_Width = value - m_XMin; } }
-		public float yMax { get { return m_Height + m_YMin; } set { m_Height = value - m_YMin; } }
+		internal float xMin { get { return m_XMin; } set { float xmax = xMax; m_XMin = value; m_Width = xmax - m_XMin; } }
+		internal float yMin { get { return m_YMin; } set { float ymax = yMax; m_YMin = value; m_Height = ymax - m_YMin; } }
+		internal float xMax { get { return m_Width + m_XMin; } set { m_Width = value - m_XMin; } }
+		internal float yMax { get { return m_Height + m_YMin; } set { m_Height = value - m_YMin; } }
 
-		public bool Contains(Vector2 point) { return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax; }
+		internal bool Contains(Vector2 point) { return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax; }
 		public bool Contains(Vector3 point) { return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax; }
 
 		public override string ToString()

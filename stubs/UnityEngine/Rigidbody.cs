@@ -5,7 +5,7 @@ namespace UnityEngine
 	{
 		public Vector3 velocity { get; set; }
 		public bool isKinematic { get; set; }
-		public float mass { get; set; } = 1;
+		internal float mass { get; set; } = 1;
 
 		/// <summary>A force over one fixed step (ForceMode.Force).</summary>
 		public void AddForce(Vector3 force)

@@ -4,10 +4,10 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1;
-		public static float time;
-		public static float unscaledDeltaTime;
-		public static int frameCount;
-		public static float fixedDeltaTime = 0.02f;
+		public static float time { get; internal set; }
+		internal static float unscaledDeltaTime;
+		public static int frameCount { get; internal set; }
+		internal static float fixedDeltaTime = 0.02f;
 		internal static bool inFixedStep;
 		static float frameDelta;
 

@@ -30,7 +30,7 @@ namespace UnityEngine
 
 		public Vector3 localEulerAngles {
 			get { return localRot.eulerAngles; }
-			set { localRot = Quaternion.Euler(value); }
+			internal set { localRot = Quaternion.Euler(value); }
 		}
 
 		public Vector3 position {
@@ -48,7 +48,7 @@ namespace UnityEngine
 			set { rotation = Quaternion.Euler(value); }
 		}
 
-		public Vector3 lossyScale {
+		internal Vector3 lossyScale {
 			get { return parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl); }
 		}
 
@@ -61,7 +61,7 @@ namespace UnityEngine
 			get { return rotation * Vector3.up; }
 		}
 
-		public Vector3 right {
+		internal Vector3 right {
 			get { return rotation * Vector3.right; }
 		}
 
@@ -92,7 +92,7 @@ namespace UnityEngine
 			return b == 0 ? a : a / b;
 		}
 
-		public Transform root {
+		internal Transform root {
 			get { return parentT == null ? this : parentT.root; }
 		}
 
@@ -101,7 +101,7 @@ namespace UnityEngine
 			return children.ToArray().GetEnumerator();
 		}
 
-		public Transform Find(string name)
+		internal Transform Find(string name)
 		{
 			Transform current = this;
 			foreach (string part in name.Split('/')) {
@@ -133,7 +133,7 @@ namespace UnityEngine
 			return new Vector3(Div(p.x, localScl.x), Div(p.y, localScl.y), Div(p.z, localScl.z));
 		}
 
-		public void Rotate(Vector3 eulerAngles, Space relativeTo)
+		internal void Rotate(Vector3 eulerAngles, Space relativeTo)
 		{
 			Quaternion q = Quaternion.Euler(eulerAngles);
 			localRot = localRot * q;
@@ -154,7 +154,7 @@ namespace UnityEngine
 			localRot = localRot * Quaternion.AngleAxis(angle, axis);
 		}
 
-		public void LookAt(Vector3 worldPosition)
+		internal void LookAt(Vector3 worldPosition)
 		{
 			Vector3 dir = worldPosition - position;
 			if (dir != Vector3.zero) {

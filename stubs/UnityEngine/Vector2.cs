@@ -5,16 +5,16 @@ namespace UnityEngine
 {
 	public struct Vector2
 	{
-		public const float kEpsilon = 1E-05f;
+		internal const float kEpsilon = 1E-05f;
 		public float x;
 		public float y;
 
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
+		internal static Vector2 zero { get { return new Vector2(0f, 0f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-		public float sqrMagnitude { get { return x * x + y * y; } }
+		internal float sqrMagnitude { get { return x * x + y * y; } }
 
 		public void Normalize()
 		{

@@ -5,14 +5,14 @@ namespace UnityEngine
 {
 	public struct Vector3
 	{
-		public const float kEpsilon = 1E-05f;
+		internal const float kEpsilon = 1E-05f;
 		public float x;
 		public float y;
 		public float z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public float this[int index]
+		internal float this[int index]
 		{
 			get
 			{
@@ -48,7 +48,7 @@ namespace UnityEngine
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public Vector3 normalized { get { return Normalize(this); } }
 
-		public static Vector3 Normalize(Vector3 value)
+		internal static Vector3 Normalize(Vector3 value)
 		{
 			float num = value.magnitude;
 			return num > kEpsilon ? value / num : zero;
@@ -60,7 +60,7 @@ namespace UnityEngine
 			return new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t);
 		}
 
-		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
+		internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		public static Vector3 Cross(Vector3 lhs, Vector3 rhs)
 		{

@@ -8,7 +8,7 @@ namespace UnityEngine
 		{
 		}
 
-		public bool isDone {
+		internal bool isDone {
 			get { return true; }
 		}
 
