@@ -26,7 +26,7 @@ public class SelectTests
 	{
 		Play play = new Play("SelectStage");
 		play.Run("wait 0.1");
-		Assert.Equal(1, PlayerPrefs.GetInt("Stage_1"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Stage_1", 0));
 		Assert.Equal(0, PlayerPrefs.GetInt("Stage_50", -1));
 		Assert.Equal(49, Marks("Lock"));
 		Assert.Equal(Play.Find("Page2").transform, Object.FindObjectsOfType<Transform>().Last(t => t.name == "Lock(Clone)").parent);
@@ -59,7 +59,7 @@ public class SelectTests
 		PlayMakerFSM fsm = Play.Get<PlayMakerFSM>("Camera");
 		Assert.False(Play.Find("02").renderer.enabled);
 		play.Run("wait 4.5");
-		Assert.Equal("C2_1", fsm.Fsm.ActiveStateName);
+		Assert.Equal("CutScene", Application.loadedLevelName);
 		Assert.Equal(20, fsm.transform.position.x);
 		Assert.False(Play.Find("01").renderer.enabled);
 		Assert.True(Play.Find("02").renderer.enabled);
@@ -80,7 +80,7 @@ public class SelectTests
 		PlayerPrefs.Load(path);
 		run1.Run("load SelectStage", "wait 0.1", "load c001");
 		run1.Run(Play.TapStart.Concat(Clear).ToArray());
-		Assert.Equal(2, PlayerPrefs.GetInt("Stage_1"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Stage_1", 0));
 		GameData.bgm = 0.3f;
 		GameData.mute = 1;
 		GameData.SaveOption();
@@ -94,7 +94,7 @@ public class SelectTests
 		Assert.Equal(Play.Find("c001").transform.position + new Vector3(0.3f, 0.3f, -1), clear.position);
 		Assert.Equal(48, Marks("Lock"));
 		GameData.LoadOption();
-		Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGM_VALUE"));
+		Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGM_VALUE", 0f));
 		Assert.Equal(1, GameData.mute);
 		Assert.Contains("scene: c002", run2.Run("tap c002", "wait 0.1"));
 		run2.Clean();
@@ -106,7 +106,7 @@ public class SelectTests
 	{
 		new Play();
 		SetStages(50, 0);
-		PlayerPrefs.DeleteKey("Stage_50");
+		PlayerPrefs.values.Remove("Stage_50");
 		GameData.LoadStages();
 		Assert.False(GameData.CheckClear);
 		Assert.Equal(StatusStage.Lock, GameData.stages[49]);
@@ -130,9 +130,9 @@ public class SelectTests
 		PlayerPrefs.SetInt("ClearStage", clearStage);
 		play.Run("load c003");
 		play.Run(Play.TapStart.Concat(Clear).ToArray());
-		Assert.Equal(2, PlayerPrefs.GetInt("Stage_3"));
-		Assert.Equal(nextAfter, PlayerPrefs.GetInt("Stage_4"));
-		Assert.Equal(clearAfter, PlayerPrefs.GetInt("ClearStage"));
+		Assert.Equal(2, PlayerPrefs.GetInt("Stage_3", 0));
+		Assert.Equal(nextAfter, PlayerPrefs.GetInt("Stage_4", 0));
+		Assert.Equal(clearAfter, PlayerPrefs.GetInt("ClearStage", 0));
 		play.Clean();
 	}
 }

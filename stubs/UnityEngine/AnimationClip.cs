@@ -9,10 +9,6 @@ namespace UnityEngine
 		List<AnimationEvent> eventList = new List<AnimationEvent>();
 		public WrapMode wrapMode;
 
-		public AnimationClip()
-		{
-		}
-
 		/// <summary>Stand-in only: Unity takes the length from the clip's curves.</summary>
 		public AnimationClip(string name, float length)
 		{
@@ -20,11 +16,11 @@ namespace UnityEngine
 			clipLength = length;
 		}
 
-		public float length {
+		internal float length {
 			get { return clipLength; }
 		}
 
-		public AnimationEvent[] events {
+		internal AnimationEvent[] events {
 			get { return eventList.ToArray(); }
 		}
 

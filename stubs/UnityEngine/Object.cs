@@ -80,11 +80,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void DestroyObject(Object obj)
-		{
-			Destroy(obj, 0);
-		}
-
 		public static void DestroyObject(Object obj, float t)
 		{
 			Destroy(obj, t);
@@ -98,7 +93,7 @@ namespace UnityEngine
 			}
 		}
 
-		public static Object[] FindObjectsOfType(Type type)
+		internal static Object[] FindObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
 			foreach (GameObject go in Engine.Objects.ToArray()) {

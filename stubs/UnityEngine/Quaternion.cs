@@ -5,13 +5,12 @@ namespace UnityEngine
 {
 	public struct Quaternion
 	{
-		public const float kEpsilon = 1E-06f;
-		public float x;
-		public float y;
-		public float z;
-		public float w;
+		internal float x;
+		internal float y;
+		internal float z;
+		internal float w;
 
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+		internal Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
 		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
@@ -69,7 +68,7 @@ namespace UnityEngine
 
 		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
-		public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
+		internal static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
 		{
 			float mag = forward.magnitude;
 			if (mag < Vector3.kEpsilon)
@@ -134,7 +133,7 @@ namespace UnityEngine
 			return mag < Vector3.kEpsilon ? identity : new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
 		}
 
-		public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
+		internal static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
 
 		public static Quaternion Lerp(Quaternion from, Quaternion to, float t)
 		{
@@ -143,36 +142,7 @@ namespace UnityEngine
 			return Normalize(new Quaternion(from.x + t * (to.x - from.x), from.y + t * (to.y - from.y), from.z + t * (to.z - from.z), from.w + t * (to.w - from.w)));
 		}
 
-		public static Quaternion Slerp(Quaternion from, Quaternion to, float t) { return SlerpUnclamped(from, to, Mathf.Clamp01(t)); }
-
-		static Quaternion SlerpUnclamped(Quaternion from, Quaternion to, float t)
-		{
-			float dot = Dot(from, to);
-			if (dot < 0f)
-			{
-				dot = -dot;
-				to = new Quaternion(-to.x, -to.y, -to.z, -to.w);
-			}
-			if (dot >= 0.95f) return Normalize(new Quaternion(from.x + t * (to.x - from.x), from.y + t * (to.y - from.y), from.z + t * (to.z - from.z), from.w + t * (to.w - from.w)));
-			double angle = Math.Acos(dot);
-			float div = (float)(1.0 / Math.Sin(angle)), st = (float)Math.Sin(angle * t), sot = (float)Math.Sin(angle * (1f - t));
-			return new Quaternion((from.x * sot + to.x * st) * div, (from.y * sot + to.y * st) * div, (from.z * sot + to.z * st) * div, (from.w * sot + to.w * st) * div);
-		}
-
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
-		{
-			float num = Angle(from, to);
-			if (num == 0f) return to;
-			return SlerpUnclamped(from, to, Mathf.Min(1f, maxDegreesDelta / num));
-		}
-
-		// Degrees, 0..180.
-		public static float Angle(Quaternion a, Quaternion b)
-		{
-			return (float)Math.Acos(Mathf.Min(Mathf.Abs(Dot(a, b)), 1f)) * 2f * Mathf.Rad2Deg;
-		}
-
-		public static Quaternion Inverse(Quaternion rotation) { return new Quaternion(-rotation.x, -rotation.y, -rotation.z, rotation.w); }
+		internal static Quaternion Inverse(Quaternion rotation) { return new Quaternion(-rotation.x, -rotation.y, -rotation.z, rotation.w); }
 
 		public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
 		{

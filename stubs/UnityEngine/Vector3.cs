@@ -5,14 +5,14 @@ namespace UnityEngine
 {
 	public struct Vector3
 	{
-		public const float kEpsilon = 1E-05f;
+		internal const float kEpsilon = 1E-05f;
 		public float x;
 		public float y;
 		public float z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-		public float this[int index]
+		internal float this[int index]
 		{
 			get
 			{
@@ -43,19 +43,16 @@ namespace UnityEngine
 		public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 		public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
-		public static Vector3 back { get { return new Vector3(0f, 0f, -1f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public Vector3 normalized { get { return Normalize(this); } }
 
-		public static Vector3 Normalize(Vector3 value)
+		internal static Vector3 Normalize(Vector3 value)
 		{
 			float num = value.magnitude;
 			return num > kEpsilon ? value / num : zero;
 		}
-
-		public void Normalize() { this = Normalize(this); }
 
 		public static Vector3 Lerp(Vector3 from, Vector3 to, float t)
 		{
@@ -63,16 +60,7 @@ namespace UnityEngine
 			return new Vector3(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t, from.z + (to.z - from.z) * t);
 		}
 
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 a = target - current;
-			float num = a.magnitude;
-			if (num <= maxDistanceDelta || num == 0f) return target;
-			return current + a / num * maxDistanceDelta;
-		}
-
-		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-		public void Scale(Vector3 scale) { x *= scale.x; y *= scale.y; z *= scale.z; }
+		internal static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
 		public static Vector3 Cross(Vector3 lhs, Vector3 rhs)
 		{
@@ -88,11 +76,6 @@ namespace UnityEngine
 		}
 
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-
-		public static Vector3 ClampMagnitude(Vector3 vector, float maxLength)
-		{
-			return vector.sqrMagnitude > maxLength * maxLength ? vector.normalized * maxLength : vector;
-		}
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
