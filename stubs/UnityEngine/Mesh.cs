@@ -29,6 +29,7 @@ namespace UnityEngine
 			set { tris = (int[])value.Clone(); }
 		}
 
+		// No mesh's bounds are read (nothing is rendered), so there is nothing to recompute.
 		public void RecalculateBounds()
 		{
 		}
