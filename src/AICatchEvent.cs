@@ -36,14 +36,14 @@ public class AICatchEvent : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Bush notifications here fire only while count is above zero, and each one resets it to 3
+	/// Bush notifications here fire only once count has run down to zero, and each one resets it to 3
 	/// seconds.
 	/// </summary>
 	void OnTriggerStay( Collider other ){
 		if (other.tag == TargetTag && CaughEvent != null) {
 			CaughEvent();
 		}
-		if (count <= 0f) {
+		if (count > 0f) {
 			return;
 		}
 		if (other.gameObject.name == "Bush") {

@@ -81,6 +81,10 @@ public class AnalogStick : MonoBehaviour {
 			isWalking = true;
 			this.dir = dir;
 		}
+		else if(fingerID == -1){
+			isWalking = false;
+			this.dir = Vector3.zero;
+		}
 	}
 	
 	void FindDir(Vector2 touch){

@@ -36,6 +36,7 @@ public class CutSceneController : MonoBehaviour
 			if (delay <= 0) {
 				Application.LoadLevelAsync("MainMenu");
 				Time.timeScale = 1;
+				enabled = false;
 			}
 		}
 	}

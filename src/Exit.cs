@@ -32,7 +32,8 @@ public class Exit : MonoBehaviour {
 			}
 			End = true;
 			CollisionBox.collider.isTrigger = true;
-			effect.transform.position = fence.transform.position;
+			if(fence!=null)
+				effect.transform.position = fence.transform.position;
 			effect.particleEmitter.emit = true;
 			if(ExitText!=null)
 			{

@@ -146,13 +146,11 @@ public class Interaction_GuardMan : MonoBehaviour {
             // While stopping, movement is skipped but state and events still update.
             if (!stoping) {
                 if (this.aiStatus == AIStatus.Green) {
-                    // Returning here also skips flattening the rotation and recording _prevAI.
+                    // Without nodes a Green guard stands still; its rotation is still flattened and _prevAI recorded.
                     if (m_patrolNodes == null || m_patrolNodes.Length == 0) {
                         Debug.LogError("No patrol nodes are set");
-                        return;
                     }
-
-                    if (this.partolType) {
+                    else if (this.partolType) {
                         if (m_bNavRequestCompleted) {
 
                             //Updated patrol goal.

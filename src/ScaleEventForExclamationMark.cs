@@ -13,7 +13,7 @@ public class ScaleEventForExclamationMark : MonoBehaviour {
     public float time = 1f;
     public float scaleSpeed = 3f;
 	
-	void Awak () {
+	void Awake () {
 		iTween.Init(gameObject);
 	}
 	

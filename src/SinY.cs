@@ -14,7 +14,7 @@ public class SinY : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		time += 0.016f;
+		time += Time.deltaTime;
 		transform.localPosition = new Vector3(transform.localPosition.x,Mathf.Sin(time)*length + min,transform.localPosition.z);
 	}
 }
